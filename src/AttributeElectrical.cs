@@ -1,0 +1,71 @@
+using UnityEngine;
+/// <summary>
+/// 属性――电击
+/// </summary>
+public class AttributeElectrical:Attribute {
+	
+	float moveSpeed ;
+	float createOdds; 
+	
+	public void Init(float lifeTime ,int ATK,float createOdds,float moveSpeed)
+	{
+		if(target!=null)
+		{
+			this.lifeTime = lifeTime;
+			this.ATK = ATK;
+			this.moveSpeed = moveSpeed;
+			this.createOdds = createOdds;
+			isInit = true;
+			// The first spark burst fires at once; later bursts repeat every createOdds seconds.
+			InvokeRepeating("UnderAttack",createOdds,createOdds);
+			UnderAttack();
+		}
+		else
+		{
+			Destroy(this);
+		}
+	}
+	
+	public override AttributeType GetAttributeType()
+	{
+		return AttributeType.Electricity;
+	}
+	
+	public override void UnderAttack()
+	{
+		GameObject temp = AttributeAssets.self.AddStateEffect(gameObject,GetAttributeType());
+		SmallElectric[] electrics=temp.GetComponentsInChildren<SmallElectric>();
+		for(int i=0;i<electrics.Length;i++)
+		{
+			// Each spark deals a quarter of ATK in integer division (ATK 10 gives 2) and lives for
+			// 5 seconds.
+			electrics[i].Init(ATK/4 , moveSpeed, 5);
+		}
+	}
+	
+	public override void RemoveState ()
+	{
+		base.RemoveState ();
+	}
+	
+	/// <summary>
+	/// Keeps the strongest values: the higher ATK, the shorter interval and the longer lifetime.
+	/// moveSpeed is left unchanged.
+	/// </summary>
+	public void Append(float lifeTime ,int ATK ,float createOdds,float moveSpeed)
+	{
+		if( this.ATK  < ATK)
+		{
+			this.ATK = ATK ;
+		}
+		if( this.createOdds  > createOdds)
+		{
+			this.createOdds = createOdds ;
+		}
+		if( this.lifeTime  < lifeTime)
+		{
+			this.lifeTime = lifeTime ;
+		}
+	}
+	
+}

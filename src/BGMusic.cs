@@ -1,0 +1,59 @@
+/*
+ * Start picks one of six clips from the current level index and plays it on this object's
+ * AudioSource.
+ */
+using UnityEngine;
+
+/// <summary>
+/// 管理战斗场景的背景音乐
+/// </summary>
+public class BGMusic : MonoBehaviour
+{
+
+    public AudioClip bgMusic01;
+    public AudioClip bgMusic02;
+    public AudioClip bgMusic03;
+    public AudioClip bgMusic04;
+    public AudioClip bgMusic05;
+    public AudioClip bgMusic06;
+    // Use this for initialization
+    void Start()
+    {
+        int temp = GM.GetStatLevel().levelIndex;
+        
+         // The index is grouped in steps of five: below 6 plays clip 01, 6 to 10 plays clip 02,
+         // and so on, with 26 and above playing clip 06. Level 12, for example, plays bgMusic03.
+         if (temp < 6)
+        {
+            PlayAudio(bgMusic01);
+        }
+        else if (temp < 11)
+        {
+            PlayAudio(bgMusic02);
+        }
+            else if (temp < 16)
+        {
+            PlayAudio(bgMusic03);
+        }
+            else if (temp < 21)
+        {
+            PlayAudio(bgMusic04);
+        }
+            else if (temp < 26)
+        {
+            PlayAudio(bgMusic05);
+        }
+
+            else
+        {
+            PlayAudio(bgMusic06);
+        }
+
+    }
+
+    void PlayAudio(AudioClip clip)
+    {
+        audio.clip = clip;
+        audio.Play();
+    }
+}

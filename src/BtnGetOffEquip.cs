@@ -1,0 +1,17 @@
+/*
+ * Moves the current slot's item by sending Drop to a free character slot; logs when none is free.
+ */
+using UnityEngine;
+
+public class BtnGetOffEquip : MonoBehaviour {
+	void OnClick(){
+		PropsCtrl props = PropsCtrl.self;
+		
+		PropsSlot emptySlot = props.GetEmptyCharSlot();
+		if(emptySlot != null){
+			emptySlot.SendMessage("Drop",props.currentSlot);
+		}else{
+			Debug.Log("背包满");
+		}
+	}
+}

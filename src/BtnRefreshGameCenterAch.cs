@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnRefreshGameCenterAch : MonoBehaviour
+{
+	
+	void OnClick()
+	{
+		AchievementCtrl.RefreshAllAch();
+	}
+
+}

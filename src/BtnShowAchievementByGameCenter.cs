@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnShowAchievementByGameCenter : MonoBehaviour
+{
+	
+	void OnClick()
+	{
+		GameCenterManager.Instance.ShowAchievements();
+	}
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnSkipPlot : MonoBehaviour {
+
+	void OnClick()
+	{
+		PlotCtrl.self.SkipCurrentPlot();
+	}
+
+
+}

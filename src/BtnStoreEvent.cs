@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BtnStoreEvent : MonoBehaviour 
+{
+	void OnClick()
+	{
+		PropsCtrl.self.storeOrEquip = PropsCtrl.StoreOrEquip.store;
+	}
+}

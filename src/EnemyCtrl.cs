@@ -1,0 +1,179 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Spawns enemies and bosses from prefab lists, applies difficulty scaling and keeps every spawned
+/// enemy in enemys.
+/// </summary>
+public class EnemyCtrl : MonoBehaviour
+{
+    public static EnemyCtrl self;
+
+    public List<Enemy> allEnemyPre = new List<Enemy>();
+
+    public List<Boss> allBossPre = new List<Boss>();
+
+
+    public List<Enemy> enemys = new List<Enemy>();
+
+    public EnemyCtrl() { }
+
+    void Awake()
+    {
+        // Static instance reached through EnemyCtrl.self by other scripts.
+        self = GetComponent<EnemyCtrl>();
+    }
+
+    /// <summary>
+    /// Linear search by strKey; the first match wins, null when none matches.
+    /// </summary>
+    public Enemy FindEnemyPreByStat(string strKey)
+    {
+        for (int i = 0; i < allEnemyPre.Count; i++)
+        {
+            if (allEnemyPre[i].strKey == strKey)
+            {
+                return allEnemyPre[i];
+            }
+        }
+        return null;
+    }
+
+    public Enemy CreateEnemy(StatEnemy s, Vector3 pos)
+    {
+        Enemy prefab = FindEnemyPreByStat(s.strKey);
+        if (prefab != null)
+        {
+            // Instantiated as a child of this controller.
+            Enemy obj = KMTools.AddChild(gameObject, prefab, true, false);
+            obj.transform.position = pos;
+
+            // Init receives s before StatStrengthen changes it, so the boost reaches this enemy
+            // only if Init keeps a reference to s rather than a copy.
+            obj.Init(s, GM.GetStatLevel());
+
+            if (GM.difficulty == Difficulty.Hard)
+            {
+
+                StatStrengthen(s);
+                // On Hard a 30 odds roll adds a duplicate; Normal rolls with 60.
+                if (KMTools.OddsByInt(30))
+                {
+                    // The duplicate is created before the original is added to enemys.
+                    CopyEnemy(obj, pos);
+                }
+            }
+            else if (GM.difficulty == Difficulty.Normal)
+            {
+                StatStrengthen(s);
+                if (KMTools.OddsByInt(60))
+                {
+                    CopyEnemy(obj, pos);
+                }
+            }
+            enemys.Add(obj);
+            return obj;
+        }
+        // Unknown key spawns nothing and returns null.
+        return null;
+    }
+
+
+    protected Boss FindBossByStrKey(string strkey)
+    {
+        foreach (Boss b in allBossPre)
+        {
+            if (b.strKey == strkey)
+            {
+                return b;
+            }
+        }
+        return null;
+    }
+
+
+
+    public Boss CreateBoss(StatEnemy s, Vector3 pos)
+    {
+
+        Boss prefab = FindBossByStrKey(s.strKey);
+
+        if (prefab != null)
+        {
+            // A null result from the as-cast would throw on the next line.
+            Boss obj = KMTools.AddChild(gameObject, prefab, true, false) as Boss;
+            obj.transform.position = pos;
+
+            obj.Init(s);
+            if (GM.difficulty == Difficulty.Hard)
+            {
+
+                StatStrengthen(s);
+            }
+            else if (GM.difficulty == Difficulty.Normal)
+            {
+                StatStrengthen(s);
+            }
+            enemys.Add(obj);
+
+        }
+
+        // Returns the prefab, not the spawned instance, and null when the key is unknown.
+        return prefab;
+    }
+    /// <summary>
+    /// Mutates s in place; calling it twice on one stat compounds the boost.
+    /// </summary>
+    public void StatStrengthen(StatEnemy s)
+    {
+        if (GM.difficulty == Difficulty.Normal)
+        {
+            // Integer division: ATK 30 gains 30 / 20 = 1, and values under 20 gain nothing.
+            s.ATK += s.ATK / 20;
+            s.DEF += s.DEF / 10;
+            s.HP += s.HP / 10;
+            s.maxHP = s.HP;
+            s.hitRecover += s.hitRecover / 6.0f;
+            s.moveSpeed += s.moveSpeed / 10.0f;
+            // Rewards round up, e.g. EXP 5 * 1.4 = 7.
+            s.EXP = Mathf.CeilToInt(s.EXP * 1.4f);
+            s.copper = Mathf.CeilToInt(s.copper * 1.4f);
+            // More hits are needed before the enemy staggers.
+            s.underAttackCount += 2;
+        }
+        else if (GM.difficulty == Difficulty.Hard)
+        {
+
+            s.ATK += s.ATK / 10;
+            s.DEF += s.DEF / 5;
+            s.HP += s.HP / 5;
+            s.maxHP = s.HP;
+            s.hitRecover += s.hitRecover / 2.0f;
+            s.moveSpeed += s.moveSpeed / 8.0f;
+            s.EXP = Mathf.CeilToInt(s.EXP * 1.8f);
+            s.copper = Mathf.CeilToInt(s.copper * 1.8f);
+            s.underAttackCount += 4;
+        }
+    }
+
+
+    /// <summary>
+    /// Clones the spawned enemy and counts it toward the GUI enemy total.
+    /// </summary>
+    protected virtual void CopyEnemy(Enemy baseEnemy, Vector3 pos)
+    {
+        Enemy obj = KMTools.AddChild(gameObject, baseEnemy, true, false);
+
+        // Stat copy so the duplicate's numbers change independently of the original.
+        StatEnemy s = baseEnemy.stat.Copy();
+
+        obj.Init(s, GM.GetStatLevel());
+
+        StatStrengthen(s);
+
+        obj.transform.position = pos;
+        enemys.Add(obj);
+
+        GUICtrl.self.enemyAmount++;
+    }
+}

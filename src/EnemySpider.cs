@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Spider using the Enemy defaults unchanged.
+/// </summary>
+public class EnemySpider : Enemy
+{
+    public EnemySpider() { }
+
+}

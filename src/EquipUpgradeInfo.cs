@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EquipUpgradeInfo : MonoBehaviour {
+	public UILabel labPrevious;
+	public UILabel labAfter;
+}

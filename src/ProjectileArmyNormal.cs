@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain army projectile with base behavior.
+/// </summary>
+public class ProjectileArmyNormal : ProjectileEnemy
+{
+
+    public ProjectileArmyNormal() { }
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Boss projectile with base behavior.
+/// </summary>
+public class ProjectileBossWestMan : ProjectileEnemy
+{
+    public ProjectileBossWestMan() { }
+}

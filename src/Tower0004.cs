@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses Tower's behaviour unchanged.
+/// </summary>
+public class Tower0004 : Tower
+{
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class UILabCopper : MonoBehaviour {
+
+	private UILabel mTxt;
+	
+	/// <summary>
+	/// The label is looked up once, on first use.
+	/// </summary>
+	private UILabel txt 
+	{
+		get
+		{ 
+			if (mTxt == null) 
+				mTxt = GetComponent<UILabel>();
+			return mTxt; 
+			}		
+	}
+		
+	public void UpdateCopper(string text) 
+{ 
+	txt.text = text; 
+}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Static handle, overwritten on each Awake; last instance awakened wins.
+/// </summary>
+public class _Level_1_3 : _Level_Base {
+	public static _Level_1_3 go;
+	void Awake(){
+		go = this;
+	}
+}
