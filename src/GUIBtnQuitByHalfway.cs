@@ -12,7 +12,7 @@ public class GUIBtnQuitByHalfway : MonoBehaviour {
 	void OnClick()
     {
         GM.ObtainEXP(GUICtrl.self.EXPCount / 2);
-        GM.IncomeCash(GUICtrl.self.copperCount / 2);
+        GM.IncomeCash(GUICtrl.self.copperCount / 2, 0);
         GM.SavePlayerData();
         GM.GoToScene("Menu");
         // 退出到菜单

@@ -419,7 +419,7 @@ public class MenuCtrl : MonoBehaviour
         }
         else
         {
-            KMUITools.Instance.ShowMessageBox(string.Empty, Localization.instance.Get("tipLackGold"), Localization.instance.Get("OK"));
+            KMUITools.Instance.ShowMessageBox(string.Empty, Localization.instance.Get("tipLackGold"), Localization.instance.Get("OK"), null);
         }
     }
     #endregion

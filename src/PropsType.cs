@@ -1,0 +1,9 @@
+/*
+ * Kind of bag item: gear or goods.
+ */
+using UnityEngine;
+
+public enum PropsType {
+	Equip,
+	Consumable
+}
