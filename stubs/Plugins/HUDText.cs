@@ -13,7 +13,7 @@ public class HUDText : MonoBehaviour
 		public float stay;  // seconds it stays before fading
 	}
 
-	public float fadeTime = 1f;
+	const float fadeTime = 1f; // seconds a text takes to fade after its stay
 	public List<Entry> list = new List<Entry>();
 
 	// Numbers are shown rounded and signed ("+5", "-12").

@@ -101,20 +101,15 @@ public class iTweenPath : MonoBehaviour
 {
 	public string pathName = "";
 	public List<Vector3> nodes = new List<Vector3>();
-	static readonly Dictionary<string, iTweenPath> paths = new Dictionary<string, iTweenPath>(System.StringComparer.OrdinalIgnoreCase);
+	static readonly List<iTweenPath> paths = new List<iTweenPath>();
 
-	void OnEnable() { paths[pathName] = this; }
-
-	void OnDisable()
-	{
-		iTweenPath p;
-		if (paths.TryGetValue(pathName, out p) && p == this) paths.Remove(pathName);
-	}
+	void OnEnable() { paths.Add(this); }
+	void OnDisable() { paths.Remove(this); }
 
 	public static Vector3[] GetPath(string requestedName)
 	{
-		iTweenPath p;
-		if (paths.TryGetValue(requestedName, out p) && p != null) return p.nodes.ToArray();
+		foreach (iTweenPath p in paths)
+			if (p != null && string.Equals(p.pathName, requestedName, System.StringComparison.OrdinalIgnoreCase)) return p.nodes.ToArray();
 		Debug.LogWarning("iTweenPath: no path named " + requestedName);
 		return null;
 	}
