@@ -197,19 +197,19 @@ public class UIButtonMessage : MonoBehaviour
 public class UIButtonTween : MonoBehaviour
 {
 	public GameObject tweenTarget;
-	public bool playForward = true;      // the direction a click plays
+	public bool playForward = true;      // the direction it plays (false: reversed, Play(true) plays back)
 	public bool enableOnPlay = true;     // forward activates the target
 	public bool disableOnReverse = true; // back deactivates it
 
 	void OnClick()
 	{
-		if (enabled) Play(playForward);
+		if (enabled) Play(true);
 	}
 
 	public void Play(bool forward)
 	{
 		GameObject go = tweenTarget != null ? tweenTarget : gameObject;
-		if (forward) { if (enableOnPlay) go.SetActive(true); }
+		if (forward == playForward) { if (enableOnPlay) go.SetActive(true); }
 		else if (disableOnReverse) go.SetActive(false);
 	}
 }

@@ -302,7 +302,7 @@ namespace UnityEngine
 			float dist = to.magnitude;
 			if (dist <= stoppingDistance || dist < 1e-5f) return;
 			Vector3 dir = to / dist;
-			transform.position = p + dir * Math.Min(speed * dt, dist - stoppingDistance);
+			transform.position = p + dir * Math.Min(speed * dt, dist);
 			var flat = new Vector3(dir.x, 0, dir.z);
 			if (updateRotation && flat.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(flat);
 		}
