@@ -424,7 +424,8 @@ public static class BattleScene
 		guiCtrl.tweenForwardLose = Tween(g, lose, true);
 		guiCtrl.tweenReverseLose = Tween(g, lose, false);
 		Message("BtnRevive", lose, g, "BtnRevive");
-		Message("BtnToMenu", lose, g, "BtnToMenu");
+		// time stands still under the lose panel: back to the menu (after GUICtrl's 2 s) resumes it
+		Message("BtnToMenu", lose, g, "BtnToMenu").AddComponent<GUIBtnResume>();
 		GameObject end = Hidden("PanelGameEnd", uiRoot);
 		guiCtrl.tweenGameEnd = Tween(g, end, true);
 		Button<UIBtnLoadScene>("BtnEndToMenu", end).sceneName = "Menu";

@@ -97,6 +97,7 @@ public static class MenuScene
 		MenuDelegateCtrl del = ctrl.AddComponent<MenuDelegateCtrl>();
 		uiTools = ctrl.AddComponent<KMUITools>();
 		ctrl.AddComponent<KMADListener>();
+		ctrl.AddComponent<KMEncrypt>(); // logs its encryption round trip at start
 		devTest = ctrl.AddComponent<DEVTEST>();
 		wallCtrl = ctrl.AddComponent<WallCtrl>();
 		iapController = Add<IAPController>("IAPController", uiRoot); // the activity answers this object
@@ -137,8 +138,28 @@ public static class MenuScene
 		// showing the map, hero or achievements closes the bag and the item info
 		foreach (GameObject p in new[] { panelMap, panelUpgrade, panelAchievement })
 			p.AddComponent<RadioPanel>().panels = new[] { panelBag, panelInfo };
+		BuildFollowers();
 
 		uiRoot.SetActive(true);
+	}
+
+	// Effects (blank) that follow the panels: the map's particles while the map shows and the IAP
+	// panel does not, the background's while a main panel shows and no purchase popup does, the
+	// bag's frame pieces with the bag.
+	static void BuildFollowers()
+	{
+		FollowActive map = Add<FollowActive>("MapEffect", uiRoot);
+		map.target = Hidden("Particles", map.gameObject);
+		map.enableTarget = panelMap;
+		map.disableTarget = panelIAP;
+		FollowsActive bg = Add<FollowsActive>("BackgroundEffect", uiRoot);
+		bg.target = Hidden("Particles", bg.gameObject);
+		bg.enableTargets = menuCtrl.panels.ToArray();
+		bg.disableTargets = new[] { panelIAP, panelLibao, menuCtrl.iapPanelDialog };
+		AutoActive frame = Add<AutoActive>("BagFrame", uiRoot);
+		frame.target = panelBag;
+		Hidden("Top", frame.gameObject);
+		Hidden("Bottom", frame.gameObject);
 	}
 
 	static void BuildSelectPlayer()
@@ -278,9 +299,10 @@ public static class MenuScene
 		}
 		unlockSkill.lockTowers = locks;
 
-		// the 3D tower gallery, shown with the panel: its camera looks at the first of the
-		// unlocked towers it lines up (hidden at load, when no save is read yet)
-		towerGallery = Hidden("TowerGallery", panelUpgrade, 0, -2000);
+		// the 3D tower gallery, opened from the panel: its camera looks at the first of the
+		// unlocked towers it lines up
+		towerGallery = Hidden("TowerGallery", popups, 0, -2000);
+		Tween(Button("BtnTowerGallery", panelUpgrade, -300, -200), towerGallery, true);
 		GameObject cam = Go("TowerCamera", towerGallery);
 		cam.transform.localPosition = new Vector3(0.5f, -0.5f, -2);
 		cam.AddComponent<Camera>();
@@ -443,7 +465,7 @@ public static class MenuScene
 		{
 			BtnGoToPanel b = Button<BtnGoToPanel>(names[i], panelCommon, 70 * i - 440, -290);
 			b.toPanel = to[i];
-			b.hideLowPanel.Add(panelInfo);
+			b.hideLowPanel.AddRange(new[] { panelInfo, towerGallery });
 		}
 		// showing the worn gear also shows the upgrade popups under it: they go again
 		BtnGoToPanel toEquip = panelCommon.transform.Find("BtnToEquip").GetComponent<BtnGoToPanel>();

@@ -69,18 +69,22 @@ public static class Program
 		return back && EngineHost.exceptions.Count == 0 ? 0 : 1;
 	}
 
-	// The player in battle: picks the offered towers and starts, taps on through dialogs and tips,
-	// and at the end takes the button back to the menu.
-	static bool PlayBattle()
+	// The player in battle: picks the offered towers and starts, taps on through dialogs and tips (once
+	// they have been up a frame), taps the nearest enemy while the hero stands idle (he spots only
+	// enemies in front of him), and at the end takes the button back to the menu. Plays until back
+	// in the menu, or until `until` holds.
+	public static bool PlayBattle(Func<bool> until = null, int maxFrames = 20000)
 	{
 		bool picked = false;
+		int held = 0;
 		var tapped = new System.Collections.Generic.HashSet<string>();
+		var seen = new System.Collections.Generic.HashSet<string>();
 		string[] taps = { "BtnContinueGame", "BtnTutorialContinue", "BtnUnlockContinue", "DisplayDialog", "BtnWinToMenu", "BtnToMenu", "BtnEndToMenu" };
-		for (int i = 0; i < 20000 && Application.loadedLevelName != "Menu"; i++)
+		for (int i = 0; i < maxFrames && Application.loadedLevelName != "Menu" && (until == null || !until()); i++)
 		{
 			EngineHost.Frame();
-			if (i % 15 != 0)
-				continue;
+			if (held > 0 && --held == 0)
+				EngineHost.touches.Clear();
 			GUIBtnStartBySelectedTower start = UnityEngine.Object.FindObjectOfType<GUIBtnStartBySelectedTower>();
 			if (start != null && !picked)
 			{
@@ -91,10 +95,27 @@ public static class Program
 				Tap(start.gameObject);
 				continue;
 			}
-			foreach (string name in taps)
+			Char hero = BattleScene.hero;
+			if (held == 0 && i % 15 == 0 && hero && hero.state == CharState.Idle && GameCtrl.self.isBattle && !GameCtrl.self.isPause)
+			{
+				Enemy near = EnemyCtrl.self.enemys.Where(e => e && e.state != CharState.Death)
+					.OrderBy(e => Vector3.Distance(e.transform.position, hero.transform.position)).FirstOrDefault();
+				if (near != null)
+				{
+					EngineHost.mousePosition = BattleScene.mainCamera.WorldToScreenPoint(near.transform.position + Vector3.up);
+					EngineHost.touches.Add(new Touch { position = EngineHost.mousePosition, phase = TouchPhase.Began });
+					held = 3;
+				}
+			}
+			foreach (string name in i % 5 == 0 ? taps : new string[0])
 			{
 				GameObject b = GameObject.Find(name);
 				if (b == null || (b.GetComponent<Collider>() != null && !b.GetComponent<Collider>().enabled) || tapped.Contains(name))
+				{
+					seen.Remove(name);
+					continue;
+				}
+				if (seen.Add(name))
 					continue;
 				if (name.EndsWith("ToMenu"))
 				{
@@ -104,7 +125,8 @@ public static class Program
 				Tap(b);
 			}
 		}
-		return EngineHost.RunUntil(() => Application.loadedLevelName == "Menu", 10);
+		EngineHost.touches.Clear();
+		return until != null ? until() : EngineHost.RunUntil(() => Application.loadedLevelName == "Menu", 10);
 	}
 
 	static void CountUp()

@@ -1,7 +1,7 @@
 /*
  * Sets which levels of a chapter are playable and feeds achievements. A level opens when every
- * earlier one has a nonzero Easy score, and the newest open level and its 1-based index go into
- * GM.
+ * earlier one has a nonzero Easy score, and the newest open level and its index among all levels
+ * (data/level's levelIndex, as PlotCtrl compares it) go into GM.
  */
 using UnityEngine;
 
@@ -15,13 +15,13 @@ public class BigLevel : MonoBehaviour {
 		
 		smallLevel[0].Unlock();
         GM.newestLevelOfUnlockLevel = smallLevel[0].levelName;
-        GM.newestLevelIndex = 1;
+        GM.newestLevelIndex = smallLevel[0].stat.levelIndex;
 		// Easy scores of 80, 50, 0, 0 open levels 1 to 3 and lock level 4; the newest is the
 		// third, index 3.
 		for(int i = 1;i <= smallLevel.Length;i++){
 			if(isUnlockAll){
 				GM.newestLevelOfUnlockLevel = smallLevel[i-1].levelName;
-                GM.newestLevelIndex = i;
+                GM.newestLevelIndex = smallLevel[i-1].stat.levelIndex;
 			}
             if (isUnlockAll == false && i != smallLevel.Length)
             {

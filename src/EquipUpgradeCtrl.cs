@@ -136,9 +136,6 @@ public class EquipUpgradeCtrl : MonoBehaviour {
 			{
 				GM.UpgradeEquipByGold(propsCtrl.currentSlot, cashCount);
 				KMTools.SetActive(pnlSucceed, true);
-				AchievementCtrl.curAch.upgradeEquipCount++;
-				AchievementCtrl.RefreshAch(20);
-				AchievementCtrl.RefreshAch(18);
 				NGUITools.PlaySound(soundEffectSuccess);
 			}
 			AchievementCtrl.curAch.upgradeEquipCount++;

@@ -975,6 +975,7 @@ public static class GM {
 				string3D_1 = KMTools.Decrypt (hashPlayerData, password);
 				playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
 			} 
+			PlayerPrefs.SetString (playerDatePrefsName, hashPlayerData);
 		}
 		
 		// 是否设备变了
@@ -997,8 +998,8 @@ public static class GM {
 		
 		//最后在读一遍，免得上面的操作有什么差池
 		hashPlayerData = GetStr (playerDatePrefsName, string.Empty);
-		// Whatever the stages above chose, playerData ends as the main key's content; SaveNull is
-		// the only step above that writes that key.
+		// Whatever the stages above chose, playerData ends as the main key's content; SaveNull and
+		// the backup read are the steps above that write that key.
 		string3D_1 = KMTools.Decrypt (hashPlayerData, password);
 		playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
 		

@@ -205,7 +205,11 @@ public class IAPController : MonoBehaviour
 	
 	public void ShowIAPDialog(int contentID = 0)
 	{
-		
+		BringInPanel(iapPanelDialog);
+		for(int i = 0; i < iapDialogContents.Length; i++)
+		{
+			KMTools.SetActive(iapDialogContents[i], i == contentID);
+		}
 	}
 	
 	void BringInPanel(GameObject pnl)

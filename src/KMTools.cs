@@ -59,17 +59,14 @@ public static class KMTools {
 	}
 
 	/// <summary>
-	/// As NGUI's: activating an object whose children are all inactive activates them too.
+	/// Activating also activates every child, as PropsCtrl.ShowInfoPanel (shows one child of a
+	/// hidden panel) and BtnGoToPanel.hideLowPanel expect; deactivating touches go only.
 	/// </summary>
 	public static void SetActive(GameObject go, bool state)
 	{
 		go.SetActive(state);
 		if(!state)
 			return;
-		foreach(Transform t in go.transform) {
-			if(t.gameObject.activeSelf)
-				return;
-		}
 		foreach(Transform t in go.transform) {
 			SetActive(t.gameObject, true);
 		}

@@ -69,7 +69,7 @@ public class MenuTowerCamera : MonoBehaviour {
 	}
 	
 	private void DisPlayTowerInfo(){
-		
+		UpgradeCtrl.self.BtnUITower(currentT);
 	}
 	private void OnDrawGizmosSelected(){
 		Gizmos.color = Color.red;
@@ -78,6 +78,7 @@ public class MenuTowerCamera : MonoBehaviour {
 	}
 	
 	public void BtnUpgradeTower(){
-		
+		DisPlayTowerInfo();
+		UpgradeCtrl.self.SendMessage("BtnUpgrade");
 	}
 }

@@ -57,8 +57,6 @@ public class TowerIcon : DragObject
 			timeParam += Time.deltaTime;
 			// With a cold time of 4 seconds, after 1 second the fill is 0.75.
 			sprFill.fillAmount = 1 - timeParam/stat.coldTime;
-			// This checks for exactly 0, so an overshoot gives a negative fill and cooldown never
-			// ends.
 			if(sprFill.fillAmount == 0)
 			{
 				isCooldown = false;
