@@ -22,12 +22,6 @@ public class BattleTests : GameTest
 
 	internal static bool Shown(string name) { return GameObject.Find(name) != null; }
 
-	// Plays on until the win is counted into the save (ScoreCtrl done).
-	internal static void PlayToWin()
-	{
-		Assert.True(Program.PlayBattle(() => gameCtrl.isWin && !scoreCtrl.enabled));
-	}
-
 	[Fact]
 	public void J19_ChooseTowers()
 	{
@@ -41,6 +35,7 @@ public class BattleTests : GameTest
 		Assert.True(flow.isActionPaused);
 		Assert.False(Shown("PanelTutorial"));
 		Assert.Empty(enemyCtrl.enemys);
+		Assert.Empty(guiCtrl.tblTowerIcon.GetComponentsInChildren<TowerIcon>());
 
 		foreach (GUIBtnSelectTowerIcon i in offered.Take(6))
 			Tap(i);
@@ -72,7 +67,7 @@ public class BattleTests : GameTest
 		Assert.Equal(GameObject.Find("_Level_1_1").transform.Find("StartPos").position, hero.transform.position);
 		EngineHost.Frames(10);
 		Vector3 start = hero.transform.position, view = mainCamera.transform.position - start;
-		PlayToWin();
+		Assert.True(Program.PlayBattle(() => gameCtrl.isWin && !scoreCtrl.enabled)); // won and counted
 		// the camera kept its place behind the hero, who walked up to the enemies
 		Assert.True(Vector3.Distance(start, hero.transform.position) > 3);
 		Assert.True(Vector3.Distance(view, mainCamera.transform.position - hero.transform.position) < 0.01f);

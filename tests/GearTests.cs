@@ -92,6 +92,10 @@ public class GearTests : GameTest
 		Assert.Null(Bag(1).props);
 		Assert.Equal("320", MenuScene.menuChar.labHP.text);
 		Assert.Same(Worn(EquipType.Armor), Props.currentSlot);
+		Tap(Top("BtnToUpgrade"));
+		ValueDetailForChar hero = MenuScene.upgradeCtrl.sliderParent.GetComponentInChildren<ValueDetailForChar>();
+		Assert.Equal("300[99D1D3] +(20)", hero.txtHP.text);
+		Assert.Equal("25", hero.txtATK.text);
 
 		GM.LoadPlayerDate();
 		Assert.Null(GM.GetEquipped(EquipType.Weapon));
@@ -169,9 +173,9 @@ public class GearTests : GameTest
 		Assert.Equal(3, Level(Bag(0)));
 		Assert.Equal(0, GM.copperCount);
 
-		// gold: no roll; one upgrade counts once
+		// gold: no roll (the next one would fail); one upgrade counts once
 		OpenUpgrade(Bag(0));
-		NextRoll(false, 100);
+		NextRoll(false, 90);
 		UpgradeBy("BtnUpgradeUseGlod");
 		Assert.Equal(4, Level(Bag(0)));
 		Assert.Equal(44, GM.goldCount);

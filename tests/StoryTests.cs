@@ -29,8 +29,8 @@ public class StoryTests : GameTest
 		list.InsertRange((int)typeof(GameFlowController).GetField("actionIdx", f).GetValue(flow) + 1, steps);
 	}
 
-	// The player lets the hero fight and every second taps the enemy nearest him (the hero finds
-	// by himself only enemies in front of him), until done.
+	// The player lets the hero fight and every second touches (three frames) the enemy nearest
+	// him, as the hero finds by himself only enemies in front of him; until done.
 	static bool Play(Func<bool> done)
 	{
 		for (int i = 0; i < 3000 && !done(); i++)
@@ -42,7 +42,8 @@ public class StoryTests : GameTest
 				EngineHost.touches.Add(new Touch());
 			}
 			EngineHost.Frame();
-			EngineHost.touches.Clear();
+			if (i % 30 == 2)
+				EngineHost.touches.Clear();
 		}
 		return done();
 	}
@@ -109,10 +110,7 @@ public class StoryTests : GameTest
 		Assert.Null(Find("BtnContinueGame"));
 		Assert.Empty(Speech());
 
-		bool ok = Play(() => Find("PanelUnlockTower") != null);
-		Console.WriteLine("DBG2 " + flow.isActionPaused + " " + typeof(GameFlowController).GetField("actionIdx", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(flow) + " " + flow.delegateFoo.Method.Name + " kills " + guiCtrl.kills + " en " + enemyCtrl.enemys.Count + " t " + Time.time + " " + Find("PanelLose") + " hp " + hero.baseStat.HP);
-		foreach (Enemy e in enemyCtrl.enemys) Console.WriteLine("DBG4 " + e.strKey + " " + e.transform.position + " hp " + e.baseStat.HP + " st " + e.state + " hero " + hero.transform.position + " " + hero.state + " " + mainCamera.WorldToScreenPoint(e.transform.position + Vector3.up));
-		Assert.True(ok);
+		Assert.True(Play(() => Find("PanelUnlockTower") != null));
 		Assert.Equal(15, guiCtrl.kills);
 		Assert.Contains("T0008", GM.unlockTowerStrKey);
 		Assert.Equal("T0008", tipCtrl.sprTowerIcon.spriteName);
@@ -124,5 +122,59 @@ public class StoryTests : GameTest
 		EngineHost.Frame();
 		Assert.Null(Find("PanelUnlockTower"));
 		Assert.NotNull(Find("PanelWin"));
+	}
+
+	// A tap counts only once the flow has polled its click wait (the frame after the step):
+	// earlier, or while it waits for a move, it is dropped and the step is not skipped.
+	[Fact]
+	public void EarlyTapsDoNotSkipSteps()
+	{
+		Enter(Difficulty.Easy);
+		_Level_Base l = _Level_1_1.go;
+		Insert(() => action.AddNPC("Farmer", l.NPCMovePos[0].position),
+			() => action.AddNPCSprekToCurrentNPC("one"),
+			() => action.MoveNPC("Farmer", l.NPCMovePos[1].position, true),
+			() => action.AddNPCSprekToCurrentNPC("two"),
+			() => action.AddNPCDialog("Farmer", "NPCHuMei"),
+			() => action.RemoveNPC("Farmer"));
+		Assert.True(EngineHost.RunUntil(() => Speech().Length == 1, 10));
+		NPC npc = npcCtrl.FindNPCByName("Farmer");
+		Tap(Find("BtnContinueGame"));
+		EngineHost.Frames(30);
+		Assert.False(npc.IsMove());
+		Tap(Find("BtnContinueGame"));
+		EngineHost.Frame();
+		Assert.True(npc.IsMove());
+		Tap(Find("BtnContinueGame"));
+		Assert.True(EngineHost.RunUntil(() => Speech().Contains("two"), 100));
+		Assert.False(npc.IsMove());
+		Assert.True(Vector3.Distance(npc.transform.position, l.NPCMovePos[1].position) < 1);
+
+		EngineHost.Frame();
+		Tap(Find("BtnContinueGame"));
+		Assert.True(EngineHost.RunUntil(() => guiCtrl.displayDialog.gameObject.activeSelf, 5));
+		Tap(Find("DisplayDialog"));
+		EngineHost.Frames(30);
+		Assert.True(guiCtrl.displayDialog.collider.enabled);
+		Assert.True(npc != null);
+		Tap(Find("DisplayDialog"));
+		Assert.False(guiCtrl.displayDialog.collider.enabled);
+		EngineHost.Frames(2);
+		Assert.True(npc == null);
+	}
+
+	// Off Easy the level starts its battle without the tutorial; a tower already unlocked brings
+	// no tip and the level goes straight on to its win.
+	[Fact]
+	public void NoTutorialOffEasyNoTipForAnUnlockedTower()
+	{
+		StartMenu(1);
+		Assert.True(GM.UnlockTower("T0008"));
+		GM.SavePlayerData();
+		Enter(Difficulty.Normal);
+		Assert.True(EngineHost.RunUntil(() => gameCtrl.isBattle, 20));
+		Assert.Null(Find("PanelTutorial"));
+		Assert.True(Play(() => Find("PanelWin") != null || Find("PanelUnlockTower") != null));
+		Assert.Null(Find("PanelUnlockTower"));
 	}
 }

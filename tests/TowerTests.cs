@@ -227,7 +227,7 @@ public class TowerTests : GameTest
 		Enemy fire = Zombie(10, 10), ice = Zombie(-10, 10), rend = Zombie(10, 20);
 		AttributeFire f = fire.gameObject.AddComponent<AttributeFire>();
 		f.Init(2, 6, 1);
-		f.Append(1, 11, 2); // stronger burn, shorter time kept longer
+		f.Append(1, 11, 2); // the stronger burn is kept, and the longer time
 		AttributeIce i = ice.gameObject.AddComponent<AttributeIce>();
 		i.Init(2, 0, 1, 0.3f);
 		i.Append(2, 0, 1, 0.5f);
