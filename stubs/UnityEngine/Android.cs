@@ -6,8 +6,10 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject : IDisposable
 	{
+		// the GameObject the activity answers (UnitySendMessage target) for "pay"
+		const string Listener = "IAPController";
 		readonly string className;
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+		public AndroidJavaObject(string className) { this.className = className; }
 
 		public T GetStatic<T>(string fieldName)
 		{
@@ -25,11 +27,10 @@ namespace UnityEngine
 			else if (methodName == "pay")
 			{
 				string product = args.Length > 0 ? args[0] as string : null;
-				if (EngineHost.storePays) UnitySendMessage(EngineHost.activityListener, "PurchaseSucceed", product);
-				else UnitySendMessage(EngineHost.activityListener, "purchaseFailed", "payment not completed");
+				if (EngineHost.storePays) UnitySendMessage(Listener, "PurchaseSucceed", product);
+				else UnitySendMessage(Listener, "purchaseFailed", "payment not completed");
 			}
 		}
-		public T Call<T>(string methodName, params object[] args) { Call(methodName, args); return default(T); }
 
 		static void UnitySendMessage(string objectName, string methodName, string message)
 		{

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public class AnimationClip : Object
 	{
@@ -23,16 +22,12 @@ namespace UnityEngine
 		public bool enabled;
 		public int layer;
 		public WrapMode wrapMode;
-		public AnimationClip clip;
-		public float normalizedTime { get { return length > 0 ? time / length : 0f; } set { time = value * length; } }
 	}
 
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
 		WrapMode mode;
-		public AnimationClip clip;
-		public bool playAutomatically = true;
 
 		public WrapMode wrapMode
 		{
@@ -52,28 +47,25 @@ namespace UnityEngine
 		public void AddClip(AnimationClip c, string newName)
 		{
 			AnimationState s = this[newName];
-			s.clip = c;
 			s.length = c.length;
 			if (c.wrapMode != WrapMode.Default) s.wrapMode = c.wrapMode;
 		}
-		public int GetClipCount() { return states.Count; }
 		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
 
 		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
-		public bool IsPlaying(string name) { AnimationState s = states.Find(x => x.name == name); return s != null && s.enabled; }
 
-		public bool Play() { return clip != null ? Play(clip.name) : states.Count > 0 && Play(states[0].name); }
-		public bool Play(string name, PlayMode playMode = PlayMode.StopSameLayer)
+		public bool Play() { return states.Count > 0 && Play(states[0].name); }
+		public bool Play(string name)
 		{
 			AnimationState s = this[name];
 			foreach (AnimationState o in states)
-				if (o != s && (playMode == PlayMode.StopAll || o.layer == s.layer)) { o.enabled = false; o.time = 0f; }
+				if (o != s && o.layer == s.layer) { o.enabled = false; o.time = 0f; }
 			if (!s.enabled) s.time = 0f;
 			s.enabled = true;
 			s.weight = 1f;
 			return true;
 		}
-		public void CrossFade(string name, float fadeLength = 0.3f, PlayMode playMode = PlayMode.StopSameLayer) { Play(name, playMode); }
+		public void CrossFade(string name, float fadeLength = 0.3f) { Play(name); }
 		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; s.enabled = false; s.time = 0f; }
 		public void Sample() { }

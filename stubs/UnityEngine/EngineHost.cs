@@ -10,8 +10,6 @@ namespace UnityEngine
 		public static float deltaTime = 1f / 30f;
 		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		public static bool quitRequested;
-		// Name of the GameObject the Android activity answers (UnitySendMessage target) for "pay".
-		public static string activityListener = "IAPController";
 		// FOR TESTS ONLY: makes the store stand-in answer "pay" as paid. Nothing else may set it.
 		public static bool storePays;
 		public static Vector3 mousePosition;
@@ -36,7 +34,6 @@ namespace UnityEngine
 		{
 			Engine.frame++;
 			Engine.time += deltaTime * Engine.timeScale;
-			Engine.realTime += deltaTime;
 			Input.Begin(keysNext);
 			keysNext.Clear();
 			GUI.click = null;
@@ -46,7 +43,7 @@ namespace UnityEngine
 			Engine.Phase("Update");
 			Engine.RunInvokes();
 			Engine.RunRoutines();
-			foreach (Behaviour b in Engine.Behaviours()) if (!b.dead && b.en && b.go.live) b.Tick(deltaTime * Engine.timeScale);
+			foreach (Behaviour b in Engine.Behaviours()) if (!b.dead && b.en && b.go.live) b.Tick(Time.deltaTime);
 			Engine.Phase("LateUpdate");
 			GUI.click = clickNext;
 			clickNext = null;
@@ -83,13 +80,14 @@ namespace UnityEngine
 			Engine.pendingLevel = null;
 			Engine.pendingOp = null;
 			Engine.level = "";
-			Engine.time = Engine.realTime = 0f;
+			Engine.time = 0f;
 			Engine.frame = 0;
 			Engine.timeScale = 1f;
 			Physics.pairs.Clear();
 			keysNext.Clear();
 			mousePosition = Vector3.zero;
 			mouseButton = false;
+			// twice: no key or button is left down from the frame before either
 			Input.Begin(keysNext);
 			Input.Begin(keysNext);
 			clickNext = null;
@@ -118,13 +116,11 @@ namespace UnityEngine
 		public static float deltaTime { get { return EngineHost.deltaTime * Engine.timeScale; } }
 		public static float timeScale { get { return Engine.timeScale; } set { Engine.timeScale = value; } }
 		public static int frameCount { get { return Engine.frame; } }
-		public static float realtimeSinceStartup { get { return Engine.realTime; } }
 	}
 
 	public sealed class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public static class Application
@@ -157,13 +153,11 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
 		static bool mouseNow, mousePrev;
 
 		internal static void Begin(HashSet<KeyCode> next)
 		{
-			up.Clear();
-			up.UnionWith(down);
 			down.Clear();
 			down.UnionWith(next);
 			mousePrev = mouseNow;
@@ -172,16 +166,9 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get { return EngineHost.mousePosition; } }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseNow; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseNow && !mousePrev; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseNow && mousePrev; }
-		public static bool GetButton(string name) { return name == "Fire1" && GetMouseButton(0); }
-		public static bool GetButtonDown(string name) { return name == "Fire1" && GetMouseButtonDown(0); }
-		public static bool GetButtonUp(string name) { return name == "Fire1" && GetMouseButtonUp(0); }
+		public static bool GetButton(string name) { return name == "Fire1" && mouseNow; }
+		public static bool GetButtonUp(string name) { return name == "Fire1" && !mouseNow && mousePrev; }
 		public static int touchCount { get { return EngineHost.touches.Count; } }
 		public static Touch GetTouch(int index) { return EngineHost.touches[index]; }
-		public static Touch[] touches { get { return EngineHost.touches.ToArray(); } }
 	}
 }

@@ -15,10 +15,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] components) : this(name, true)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 		internal GameObject(string name, bool wake)
 		{
 			this.name = name;
@@ -39,14 +35,12 @@ namespace UnityEngine
 			self = value;
 			Engine.Refresh(this);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (need != null && GetComponent(need) == null) AddComponent(need);
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			comps.Add(c);
@@ -81,31 +75,13 @@ namespace UnityEngine
 			Engine.Send(new[] { this }, methodName, value, value != null, options);
 		}
 		public void SendMessage(string methodName, SendMessageOptions options) { Engine.Send(new[] { this }, methodName, null, false, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			Engine.Send(Engine.Tree(this), methodName, value, value != null, options);
-		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			var up = new List<GameObject>();
-			for (Transform t = tr; t != null; t = t.par) up.Add(t.go);
-			Engine.Send(up, methodName, value, value != null, options);
-		}
 
 		public static GameObject Find(string name)
 		{
-			return Live().FirstOrDefault(g => g.name == name);
+			return Engine.Live().FirstOrDefault(g => g.name == name);
 		}
-		public static GameObject FindWithTag(string tag) { return Live().FirstOrDefault(g => g.tag == tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Live().Where(g => g.tag == tag).ToArray(); }
-		static IEnumerable<GameObject> Live() { return Engine.objects.ToArray().Where(g => !g.dead && g.live); }
 
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 	}
 }

@@ -26,10 +26,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
 
 	public static class Debug
@@ -50,7 +48,9 @@ namespace UnityEngine
 		internal static void Use(string file)
 		{
 			path = file;
-			keys = File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
+			// a missing or empty file (as mktemp makes) holds no keys yet
+			string json = File.Exists(path) ? File.ReadAllText(path) : "";
+			keys = json.Trim() == "" ? new Dictionary<string, string>() : JsonSerializer.Deserialize<Dictionary<string, string>>(json);
 		}
 		static Dictionary<string, string> Keys()
 		{
@@ -61,27 +61,22 @@ namespace UnityEngine
 		static void Set(string key, char type, string value) { Keys()[key] = type + value; Save(); }
 
 		public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v); }
-		public static float GetFloat(string key, float defaultValue = 0f) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, 's') ?? defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, 'i', value.ToString()); }
-		public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, 's', value); }
 		public static bool HasKey(string key) { return Keys().ContainsKey(key); }
 		public static void DeleteKey(string key) { Keys().Remove(key); Save(); }
-		public static void DeleteAll() { Keys().Clear(); Save(); }
 		public static void Save()
 		{
-			Keys();
-			string dir = Path.GetDirectoryName(Path.GetFullPath(path));
-			Directory.CreateDirectory(dir);
-			File.WriteAllText(path, JsonSerializer.Serialize(Keys()));
+			Dictionary<string, string> k = Keys();
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+			File.WriteAllText(path, JsonSerializer.Serialize(k));
 		}
 	}
 
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; }
-		public byte[] bytes { get { return Encoding.UTF8.GetBytes(text); } }
 		public override string ToString() { return text; }
 	}
 
@@ -99,8 +94,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static Object Load(string path, Type systemTypeInstance) { Object o = Load(path); return systemTypeInstance.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}
 
 	public static class SystemInfo
@@ -160,47 +153,28 @@ namespace UnityEngine
 		internal static Vector2? click;
 		static bool Hit(Rect r) { return click.HasValue && r.Contains(click.Value); }
 		public static bool Button(Rect position, string text) { return Hit(position); }
-		public static bool Button(Rect position, string text, GUIStyle style) { return Hit(position); }
-		public static bool Button(Rect position, Texture image) { return Hit(position); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return Hit(position); }
-		public static void Label(Rect position, string text) { }
-		public static void Box(Rect position, string text) { }
 	}
 
 	public static class Gizmos
 	{
 		public static Color color { get; set; }
 		public static void DrawRay(Vector3 from, Vector3 direction) { }
-		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawWireSphere(Vector3 center, float radius) { }
 		public static void DrawWireCube(Vector3 center, Vector3 size) { }
 	}
 
-	public class AudioClip : Object
-	{
-		public float length;
-	}
+	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake = true;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { }
 	}
 
-	public class AudioListener : Behaviour
-	{
-	}
-
-	public class Texture : Object
-	{
-		public int width, height;
-	}
+	public class Texture : Object { }
 
 	public class Shader : Object
 	{
@@ -210,9 +184,8 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
 		public Shader shader;
-		public Texture mainTexture;
 		public Material(Shader shader) { this.shader = shader; color = Color.white; }
-		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; name = source.name; props = new Dictionary<string, object>(source.props); }
+		public Material(Material source) { shader = source.shader; name = source.name; props = new Dictionary<string, object>(source.props); }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string propertyName, Color value) { props[propertyName] = value; }
 		public Color GetColor(string propertyName) { return props.TryGetValue(propertyName, out object v) ? (Color)v : default(Color); }
@@ -251,15 +224,11 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		[NonSerialized] Mesh own;
-		public Mesh sharedMesh;
-		public Mesh mesh { get { return own ?? (sharedMesh = own = new Mesh()); } set { sharedMesh = own = value; } }
+		public Mesh mesh { get { return own ?? (own = new Mesh()); } set { own = value; } }
 	}
 
 	public class ParticleSystem : Component
 	{
 		public float startLifetime = 5f;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 }

@@ -25,13 +25,11 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
 		public static void Destroy(Object obj, float t = 0f) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject g = obj as GameObject ?? (obj as Component)?.gameObject;
 			if (g != null) g.transform.root.gameObject.kept = true;
 		}
-		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
 
@@ -41,9 +39,8 @@ namespace UnityEngine
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var list = new List<Object>();
-			foreach (GameObject g in Engine.objects.ToArray())
+			foreach (GameObject g in Engine.Live())
 			{
-				if (g.dead || !g.live) continue;
 				if (type.IsInstanceOfType(g)) list.Add(g);
 				foreach (Component c in g.comps) if (!c.dead && type.IsInstanceOfType(c)) list.Add(c);
 			}
@@ -58,27 +55,21 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(methodName, value, options); }
 
-		public Animation animation { get { return go.animation; } }
-		public AudioSource audio { get { return go.audio; } }
-		public Collider collider { get { return go.collider; } }
-		public Rigidbody rigidbody { get { return go.rigidbody; } }
-		public Camera camera { get { return go.camera; } }
-		public Renderer renderer { get { return go.renderer; } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 	}
 
 	public class Behaviour : Component
@@ -89,7 +80,6 @@ namespace UnityEngine
 			get { return en; }
 			set { if (en == value) return; en = value; Engine.EnabledChanged(this); }
 		}
-		public bool isActiveAndEnabled { get { return en && go != null && go.live; } }
 		// per-frame work of engine components (animation, navigation)
 		internal virtual void Tick(float dt) { }
 	}

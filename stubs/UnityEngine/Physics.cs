@@ -10,9 +10,8 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 		public bool enabled { get { return en; } set { en = value; } }
-		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-		public Bounds bounds { get { return Box(); } }
-		public Vector3 ClosestPointOnBounds(Vector3 p) { return bounds.ClosestPoint(p); }
+		public Rigidbody attachedRigidbody { get { return go.GetComponentInParent<Rigidbody>(); } }
+		public Vector3 ClosestPointOnBounds(Vector3 p) { return Box().ClosestPoint(p); }
 		internal virtual Bounds Box() { return new Bounds(transform.position, Vector3.zero); }
 		// closest point of the solid to p (p itself when inside)
 		internal virtual Vector3 Closest(Vector3 p) { return transform.position; }
@@ -58,7 +57,7 @@ namespace UnityEngine
 		public Vector3 center;
 		public float radius = 0.5f;
 		Vector3 C { get { return transform.TransformPoint(center); } }
-		float R { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
+		float R { get { return Shapes.Radius(this, radius); } }
 		internal override Bounds Box() { return new Bounds(C, Vector3.one * (2 * R)); }
 		internal override Vector3 Closest(Vector3 p) { return Shapes.Closest(p, C, C, R); }
 		internal override bool Hit(Ray r, out float t) { return Shapes.Sphere(r, C, R, out t); }
@@ -70,7 +69,7 @@ namespace UnityEngine
 		public float radius = 0.5f, height = 2f;
 		public int direction = 1;
 		internal override Bounds Box() { return Shapes.CapsuleBox(this, center, radius, height, direction); }
-		internal override Vector3 Closest(Vector3 p) { Shapes.Capsule(this, center, radius, height, direction, out Vector3 a, out Vector3 b, out float rr); return Shapes.Closest(p, a, b, rr); }
+		internal override Vector3 Closest(Vector3 p) { return Shapes.CapsuleClosest(this, p, center, radius, height, direction); }
 		internal override bool Hit(Ray r, out float t) { return Shapes.CapsuleHit(this, r, center, radius, height, direction, out t); }
 	}
 
@@ -87,7 +86,7 @@ namespace UnityEngine
 			return CollisionFlags.None;
 		}
 		internal override Bounds Box() { return Shapes.CapsuleBox(this, center, radius, height, 1); }
-		internal override Vector3 Closest(Vector3 p) { Shapes.Capsule(this, center, radius, height, 1, out Vector3 a, out Vector3 b, out float rr); return Shapes.Closest(p, a, b, rr); }
+		internal override Vector3 Closest(Vector3 p) { return Shapes.CapsuleClosest(this, p, center, radius, height, 1); }
 		internal override bool Hit(Ray r, out float t) { return Shapes.CapsuleHit(this, r, center, radius, height, 1, out t); }
 	}
 
@@ -99,10 +98,16 @@ namespace UnityEngine
 
 	static class Shapes
 	{
+		// radius scaled by the largest axis of the collider's scale
+		internal static float Radius(Collider c, float radius)
+		{
+			Vector3 s = c.transform.lossyScale;
+			return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+		}
 		internal static void Capsule(Collider c, Vector3 center, float radius, float height, int dir, out Vector3 a, out Vector3 b, out float r)
 		{
 			Vector3 s = c.transform.lossyScale;
-			r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+			r = Radius(c, radius);
 			Vector3 axis = dir == 0 ? Vector3.right : dir == 1 ? Vector3.up : Vector3.forward;
 			float half = Math.Max(0f, height * 0.5f * Math.Abs(s[dir]) - r) / Math.Max(Math.Abs(s[dir]), 1e-6f);
 			a = c.transform.TransformPoint(center + axis * half);
@@ -115,6 +120,11 @@ namespace UnityEngine
 			box.Encapsulate(b - Vector3.one * r);
 			box.Encapsulate(b + Vector3.one * r);
 			return box;
+		}
+		internal static Vector3 CapsuleClosest(Collider c, Vector3 p, Vector3 center, float radius, float height, int dir)
+		{
+			Capsule(c, center, radius, height, dir, out Vector3 a, out Vector3 b, out float r);
+			return Closest(p, a, b, r);
 		}
 		// closest point to p of the solid swept by a sphere of radius r along a..b
 		internal static Vector3 Closest(Vector3 p, Vector3 a, Vector3 b, float r)
@@ -182,18 +192,13 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public float distance;
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
 	}
 
 	public struct LayerMask
 	{
 		static Dictionary<int, string> names;
-		public int value;
-		public static implicit operator int(LayerMask m) { return m.value; }
-		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 		static Dictionary<int, string> Names()
 		{
 			if (names != null) return names;
@@ -208,20 +213,18 @@ namespace UnityEngine
 			return names;
 		}
 		public static int NameToLayer(string layerName) { foreach (var kv in Names()) if (kv.Value == layerName) return kv.Key; return -1; }
-		public static string LayerToName(int layer) { return Names().TryGetValue(layer, out string n) ? n : ""; }
-		public static int GetMask(params string[] layerNames) { int m = 0; foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
 	}
 
 	public static class Physics
 	{
-		public const int AllLayers = -1, DefaultRaycastLayers = -5, IgnoreRaycastLayer = 4;
+		public const int AllLayers = -1, DefaultRaycastLayers = -5;
 		internal static readonly HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
 
 		static List<Collider> Live(int mask)
 		{
 			var list = new List<Collider>();
-			foreach (GameObject g in Engine.objects.ToArray())
-				if (!g.dead && g.live && (mask & (1 << g.layer)) != 0)
+			foreach (GameObject g in Engine.Live())
+				if ((mask & (1 << g.layer)) != 0)
 					foreach (Component c in g.comps) if (c is Collider col && col.en && !col.dead) list.Add(col);
 			return list;
 		}
@@ -241,7 +244,7 @@ namespace UnityEngine
 				{
 					best = t;
 					found = true;
-					hitInfo = new RaycastHit { point = ray.GetPoint(t), distance = t, collider = c };
+					hitInfo = new RaycastHit { point = ray.GetPoint(t), collider = c };
 				}
 			return found;
 		}
@@ -265,7 +268,7 @@ namespace UnityEngine
 				}
 			foreach (var p in now) Notify(p, pairs.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
 			foreach (var p in pairs.ToArray())
-				if (!now.Contains(p) && p.Item1 && p.Item2 && p.Item1.en && p.Item2.en && p.Item1.go.live && p.Item2.go.live) Notify(p, "OnTriggerExit");
+				if (!now.Contains(p) && p.Item1.go.live && p.Item2.go.live) Notify(p, "OnTriggerExit");
 			pairs.Clear();
 			pairs.UnionWith(now);
 		}
@@ -288,7 +291,6 @@ namespace UnityEngine
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f, stoppingDistance;
-		public bool updateRotation = true;
 		Vector3 dest;
 		bool hasDest, stopped;
 		public Vector3 destination { get { return hasDest ? dest : transform.position; } set { dest = value; hasDest = true; } }
@@ -304,7 +306,7 @@ namespace UnityEngine
 			Vector3 dir = to / dist;
 			transform.position = p + dir * Math.Min(speed * dt, dist);
 			var flat = new Vector3(dir.x, 0, dir.z);
-			if (updateRotation && flat.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(flat);
+			if (flat.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(flat);
 		}
 	}
 }

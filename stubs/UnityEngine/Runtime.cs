@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		internal static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		internal static float time, realTime, timeScale = 1f;
+		internal static float time, timeScale = 1f;
 		internal static int frame;
 		internal static string level = "", pendingLevel;
 		internal static AsyncOperation pendingOp;
@@ -42,11 +42,13 @@ namespace UnityEngine
 			return list;
 		}
 
+		// the objects in the scene now (a snapshot: callers may create or destroy)
+		internal static IEnumerable<GameObject> Live() { return objects.ToArray().Where(g => !g.dead && g.live); }
+
 		internal static List<Behaviour> Behaviours()
 		{
 			var list = new List<Behaviour>();
-			foreach (GameObject g in objects.ToArray())
-				if (!g.dead && g.live) foreach (Component c in g.comps.ToArray()) if (c is Behaviour b) list.Add(b);
+			foreach (GameObject g in Live()) foreach (Component c in g.comps.ToArray()) if (c is Behaviour b) list.Add(b);
 			return list;
 		}
 
