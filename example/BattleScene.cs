@@ -42,13 +42,6 @@ public static class BattleScene
 		EngineHost.RegisterScene("BattleTest", BuildBattleTest);
 	}
 
-	/// <summary>The chapter scene holding GM.currentLevelName.</summary>
-	public static void Build()
-	{
-		string l = GM.currentLevelName;
-		Build(l[l.Length - 3] - '0');
-	}
-
 	public static void Build(int chapter)
 	{
 		Core(Vector3.zero, true);
@@ -446,8 +439,7 @@ public static class BattleScene
 		tipCtrl.unlockTower = Tween(tipCtrl.gameObject, unlock, true);
 		if (action != null)
 		{
-			dialog.AddComponent<UIButtonMessage>().target = action.gameObject;
-			dialog.GetComponent<UIButtonMessage>().functionName = "BtnContinueByDialog";
+			Message(dialog, action.gameObject, "BtnContinueByDialog");
 			Tween(Message("BtnTutorialContinue", tut, action.gameObject, "BtnContinueByClick"), tut, false);
 			Tween(Message("BtnUnlockContinue", unlock, action.gameObject, "BtnContinueByClick"), unlock, false);
 		}

@@ -250,9 +250,7 @@ public static class MenuScene
 		// a tap on the story shows its next line
 		Message("PlotClick", panelDifficulty, panelDifficulty, "ShowPlotByClickEvent", 0, -270);
 		btnSkipPlot = Button<BtnSkipPlot>("BtnSkipPlot", panelDifficulty, 250, -270);
-		GameObject close = Button("BtnCloseDifficulty", panelDifficulty, 280, 280);
-		close.AddComponent<KMButtonBack>().isClosePopup = true;
-		Tween(close, panelDifficulty, false);
+		Close(panelDifficulty, "BtnCloseDifficulty");
 	}
 
 	static void BuildUpgrade()
@@ -472,7 +470,7 @@ public static class MenuScene
 		foreach (Transform t in equipUpgrade.transform)
 			toEquip.hideLowPanel.Add(t.gameObject);
 		GameObject store = panelCommon.transform.Find("BtnToStore").gameObject;
-		GameObject equip = panelCommon.transform.Find("BtnToEquip").gameObject;
+		GameObject equip = toEquip.gameObject;
 		store.AddComponent<BtnStoreEvent>();
 		equip.AddComponent<BtnEquipEvent>();
 		Tween(store, panelBag, true);
@@ -489,9 +487,9 @@ public static class MenuScene
 	}
 
 	// A popup's close button: a tap or Escape hides it and ends the popup state.
-	static void Close(GameObject popup)
+	static void Close(GameObject popup, string name = "BtnClose")
 	{
-		GameObject close = Button("BtnClose", popup, 280, 280);
+		GameObject close = Button(name, popup, 280, 280);
 		close.AddComponent<KMButtonBack>().isClosePopup = true;
 		Tween(close, popup, false);
 	}

@@ -57,7 +57,11 @@ public static class Prefabs
 	// A button whose click sends function to target (NGUI's UIButtonMessage).
 	public static GameObject Message(string name, GameObject parent, GameObject target, string function, float x = 0, float y = 0)
 	{
-		GameObject go = Button(name, parent, x, y);
+		return Message(Button(name, parent, x, y), target, function);
+	}
+
+	public static GameObject Message(GameObject go, GameObject target, string function)
+	{
 		UIButtonMessage m = go.AddComponent<UIButtonMessage>();
 		m.target = target;
 		m.functionName = function;

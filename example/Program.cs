@@ -107,7 +107,9 @@ public static class Program
 					held = 3;
 				}
 			}
-			foreach (string name in i % 5 == 0 ? taps : new string[0])
+			if (i % 5 != 0)
+				continue;
+			foreach (string name in taps)
 			{
 				GameObject b = GameObject.Find(name);
 				if (b == null || (b.GetComponent<Collider>() != null && !b.GetComponent<Collider>().enabled) || tapped.Contains(name))

@@ -11,8 +11,6 @@ public class FollowChar : MonoBehaviour {
 	public void Init(Transform t)
 	{
 		target = t;
-		if(grid == null)
-			grid = GetComponentInChildren<UIGrid>();
 	}
 
 	void LateUpdate()

@@ -21,8 +21,6 @@ public class UIScrollBar : MonoBehaviour
 public class UITable : MonoBehaviour
 {
 	public int columns = 1;
-	public Vector2 padding = Vector2.zero;
-	public bool sorted; // order children by name
 	public bool repositionNow;
 
 	void Start() { Reposition(); }
@@ -34,15 +32,15 @@ public class UITable : MonoBehaviour
 
 	public void Reposition()
 	{
-		List<Transform> list = UIGrid.ActiveChildren(transform, sorted);
+		List<Transform> list = UIGrid.ActiveChildren(transform);
 		int cols = columns > 0 ? columns : System.Math.Max(1, list.Count);
 		Bounds[] b = new Bounds[list.Count];
 		float[] colW = new float[cols], rowH = new float[list.Count / cols + 1];
 		for (int i = 0; i < list.Count; i++)
 		{
 			b[i] = NGUITools.CalculateBounds(transform, list[i]);
-			colW[i % cols] = System.Math.Max(colW[i % cols], b[i].size.x + padding.x * 2f);
-			rowH[i / cols] = System.Math.Max(rowH[i / cols], b[i].size.y + padding.y * 2f);
+			colW[i % cols] = System.Math.Max(colW[i % cols], b[i].size.x);
+			rowH[i / cols] = System.Math.Max(rowH[i / cols], b[i].size.y);
 		}
 		float y = 0f;
 		for (int i = 0; i < list.Count; i++)
@@ -51,20 +49,15 @@ public class UITable : MonoBehaviour
 			for (int c = 0; c < i % cols; c++) x += colW[c];
 			if (i > 0 && i % cols == 0) y -= rowH[i / cols - 1];
 			Vector3 p = list[i].localPosition;
-			list[i].localPosition = new Vector3(p.x + x + padding.x - b[i].min.x, p.y + y - padding.y - b[i].max.y, p.z);
+			list[i].localPosition = new Vector3(p.x + x - b[i].min.x, p.y + y - b[i].max.y, p.z);
 		}
 	}
 }
 
-// Places its active children on fixed cells, maxPerLine to a line (0 = one line).
+// Places its active children on fixed cells along one line, left to right.
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement { Horizontal, Vertical }
-	public Arrangement arrangement = Arrangement.Horizontal;
-	public int maxPerLine;
 	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-	public bool sorted;
 	public bool repositionNow;
 
 	void Start() { Reposition(); }
@@ -76,21 +69,15 @@ public class UIGrid : MonoBehaviour
 
 	public void Reposition()
 	{
-		List<Transform> list = ActiveChildren(transform, sorted);
+		List<Transform> list = ActiveChildren(transform);
 		for (int i = 0; i < list.Count; i++)
-		{
-			int a = maxPerLine > 0 ? i % maxPerLine : i, b = maxPerLine > 0 ? i / maxPerLine : 0;
-			Vector3 p = list[i].localPosition;
-			list[i].localPosition = arrangement == Arrangement.Horizontal
-				? new Vector3(a * cellWidth, -b * cellHeight, p.z) : new Vector3(b * cellWidth, -a * cellHeight, p.z);
-		}
+			list[i].localPosition = new Vector3(i * cellWidth, 0f, list[i].localPosition.z);
 	}
 
-	internal static List<Transform> ActiveChildren(Transform parent, bool sorted)
+	internal static List<Transform> ActiveChildren(Transform parent)
 	{
 		List<Transform> list = new List<Transform>();
 		foreach (Transform t in parent) if (t.gameObject.activeSelf) list.Add(t);
-		if (sorted) list.Sort((p, q) => string.CompareOrdinal(p.name, q.name));
 		return list;
 	}
 }
@@ -193,13 +180,11 @@ public class UIButtonMessage : MonoBehaviour
 	}
 }
 
-// Shows its target (or itself) when played forward and hides it when played back, as set.
+// Shows its target (or itself) when played forward and hides it when played back.
 public class UIButtonTween : MonoBehaviour
 {
 	public GameObject tweenTarget;
-	public bool playForward = true;      // the direction it plays (false: reversed, Play(true) plays back)
-	public bool enableOnPlay = true;     // forward activates the target
-	public bool disableOnReverse = true; // back deactivates it
+	public bool playForward = true; // the direction it plays (false: reversed, Play(true) plays back)
 
 	void OnClick()
 	{
@@ -209,19 +194,16 @@ public class UIButtonTween : MonoBehaviour
 	public void Play(bool forward)
 	{
 		GameObject go = tweenTarget != null ? tweenTarget : gameObject;
-		if (forward == playForward) { if (enableOnPlay) go.SetActive(true); }
-		else if (disableOnReverse) go.SetActive(false);
+		go.SetActive(forward == playForward);
 	}
 }
 
-// Scales its object from `from` to `to` over duration, once, looping or back and forth.
+// Scales its object from `from` to `to` over duration, once.
 public class TweenScale : MonoBehaviour
 {
-	public enum Style { Once, Loop, PingPong }
 	public Vector3 from = Vector3.one;
 	public Vector3 to = Vector3.one;
 	public float duration = 1f;
-	public Style style = Style.Once;
 	float mTime;
 
 	void OnEnable() { mTime = 0f; }
@@ -230,9 +212,7 @@ public class TweenScale : MonoBehaviour
 	{
 		mTime += Time.deltaTime;
 		float f = duration > 0f ? mTime / duration : 1f;
-		if (style == Style.Loop) f %= 1f;
-		else if (style == Style.PingPong) { f %= 2f; if (f > 1f) f = 2f - f; }
-		else if (f >= 1f) { f = 1f; enabled = false; }
+		if (f >= 1f) { f = 1f; enabled = false; }
 		transform.localScale = Vector3.Lerp(from, to, f);
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for the offer-wall and analytics SDKs: Tapjoy (TapjoyPlugin, and its KMTapjoy event
 // glue) and YouMi (KMYouMi). A service with no offers to show: points stay 0 unless a test sets
-// them; events are recorded and logged.
-using System.Collections.Generic;
+// them; events are logged.
 using UnityEngine;
 
 public static class TapjoyPlugin
@@ -22,11 +21,9 @@ public static class TapjoyPlugin
 public class KMTapjoy
 {
 	public static readonly KMTapjoy instance = new KMTapjoy();
-	public readonly List<string> events = new List<string>();
 
 	public void NewTapjoyEvent(string name)
 	{
-		events.Add(name);
 		Debug.Log("Tapjoy event: " + name);
 	}
 }
