@@ -84,7 +84,6 @@ public static class BattleScene
 		Assets();
 
 		gameCtrl = Go("GameCtrl", null).AddComponent<GameCtrl>();
-		gameCtrl.gameObject.AddComponent<AppPauseEvent>();
 		gameCtrl.arrowPre = Pre("Arrow").AddComponent<Arrow>();
 		gameCtrl.arrowPre.arrowObj = Go("ArrowObj", gameCtrl.arrowPre.gameObject);
 		gameCtrl.arrowPre.arrowObj.AddComponent<MeshRenderer>();

@@ -27,7 +27,6 @@ public static class MenuScene
 	public static BtnSetSave[] setSaveButtons;
 	public static UILabel labCopper, labGold, labEXP;
 	public static GUILabelCopper guiLabCopper;
-	public static GUILabelGold guiLabGold;
 	public static GUILabelEXP guiLabEXP;
 	// the map: chapters[c - 1].smallLevel[n - 1] is level c-n
 	public static BigLevel[] chapters;
@@ -249,7 +248,8 @@ public static class MenuScene
 		});
 		// a tap on the story shows its next line
 		Message("PlotClick", panelDifficulty, panelDifficulty, "ShowPlotByClickEvent", 0, -270);
-		btnSkipPlot = Button<BtnSkipPlot>("BtnSkipPlot", panelDifficulty, 250, -270);
+		// skip hides with the story's continue prompt
+		btnSkipPlot = Button<BtnSkipPlot>("BtnSkipPlot", plotCtrl.tipObj, 250, -40);
 		Close(panelDifficulty, "BtnCloseDifficulty");
 	}
 
@@ -397,7 +397,7 @@ public static class MenuScene
 		dialogBuy = Hidden("DialogBuy", panelInfo);
 		Button<BtnBuyYes>("BtnBuyYes", dialogBuy);
 		Button<BtnBuy>("BtnBuy", propsCtrl.infoOnStore.gameObject, 0, -40).selectPanle = dialogBuy;
-		Button<BtnSellProps>("BtnSellProps", propsCtrl.infoOnBagAtStorePanel.gameObject, 0, -40);
+		Tween(Button<BtnSellProps>("BtnSellProps", propsCtrl.infoOnBagAtStorePanel.gameObject, 0, -40).gameObject, panelInfo, false);
 		Button<BtnGetOffEquip>("BtnGetOffEquip", propsCtrl.infoOnEquip.gameObject, 0, -40);
 		Message("BtnToUpgradePnl", propsCtrl.infoOnEquip.gameObject, eu, "BtnToUpgradePnl", 70, -40);
 		Button<BtnPutOnEquip>("BtnPutOnEquip", propsCtrl.infoOnBagAtEquipPanel.gameObject, 0, -40);
@@ -451,11 +451,9 @@ public static class MenuScene
 		del.labsEXP = new[] { labEXP.gameObject.AddComponent<UILabEXP>() };
 		guiLabCopper = Add<GUILabelCopper>("GUILabCopper", panelCommon, -300, 270);
 		guiLabCopper.txt = guiLabCopper.gameObject.AddComponent<UILabel>();
-		guiLabGold = Add<GUILabelGold>("GUILabGold", panelCommon, -150, 270);
-		guiLabGold.txt = guiLabGold.gameObject.AddComponent<UILabel>();
 		guiLabEXP = Add<GUILabelEXP>("GUILabEXP", panelCommon, 0, 270);
 		guiLabEXP.txt = guiLabEXP.gameObject.AddComponent<UILabel>();
-		guiLabCopper.txt.text = guiLabGold.txt.text = guiLabEXP.txt.text = "0";
+		guiLabCopper.txt.text = guiLabEXP.txt.text = "0";
 
 		GameObject[] to = { panelMap, panelUpgrade, panelStore, panelEquip, panelAchievement };
 		string[] names = { "BtnToMap", "BtnToUpgrade", "BtnToStore", "BtnToEquip", "BtnToAchievement" };

@@ -36,10 +36,12 @@ public static class KMADManager {
 	}
 
 	/// <summary>
-	/// The caller has checked the 100 gold.
+	/// The caller has checked the 100 gold; once removed, nothing more is paid.
 	/// </summary>
 	public static void RemoveAD()
 	{
+		if(isRemoveAD)
+			return;
 		GM.PayCash(0, 100);
 		PlayerPrefs.SetInt(keyRemoveAD, 1);
 	}

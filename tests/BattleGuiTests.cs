@@ -101,14 +101,18 @@ public class BattleGuiTests : GameTest
 	public void J24_PauseResumeQuit()
 	{
 		Enter("1-1", Difficulty.Easy);
-		Assert.True(Program.PlayBattle(() => guiCtrl.kills >= 3 && guiCtrl.EXPCount % 2 == 1));
+		// paused while an enemy attacks the hero: nothing hits him over the pause
+		Assert.True(Program.PlayBattle(() => guiCtrl.kills >= 3 && guiCtrl.EXPCount % 2 == 1
+			&& enemyCtrl.enemys.Exists(e => e.state == CharState.Attack)));
 		Tap(GameObject.Find("BtnPause"));
 		Assert.True(Shown("PanelPause"));
 		Assert.True(gameCtrl.isPause);
 		float t = Time.time;
+		int hp = hero.stat.HP;
 		Vector3 p = enemyCtrl.enemys[0].transform.position;
-		EngineHost.Frames(30);
+		EngineHost.Frames(45);
 		Assert.Equal(t, Time.time);
+		Assert.Equal(hp, hero.stat.HP);
 		Assert.Equal(p, enemyCtrl.enemys[0].transform.position);
 		Tap(GameObject.Find("BtnResume"));
 		Assert.False(Shown("PanelPause"));

@@ -228,6 +228,7 @@ public class GearTests : GameTest
 		Tap(Bag(0));
 		Assert.Equal("150", Props.infoOnBagAtStorePanel.cashParent.GetComponentInChildren<UILabel>().text);
 		Tap(Find(Props.infoOnBagAtStorePanel, "BtnSellProps"));
+		Assert.False(MenuScene.panelInfo.activeSelf);
 		Assert.Null(Bag(0).props);
 		Assert.Equal(250, GM.copperCount);
 		Drag(Bag(1), MenuScene.shopSlots[0]);

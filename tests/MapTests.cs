@@ -122,6 +122,7 @@ public class MapTests : GameTest
 		Assert.Equal(Lines("2_1").Take(1), Story());
 		Tap(btnSkipPlot);
 		Assert.Equal(Lines("2_1"), Story());
+		Assert.False(btnSkipPlot.gameObject.activeInHierarchy);
 		Assert.NotNull(GoButton());
 		Assert.True(GM.isReadPlot);
 	}

@@ -179,8 +179,8 @@ public class PurchaseTests : GameTest
 		Assert.Equal(new[] { "Start KMADListener", "CreateAdLink" }, RevMob.calls);
 	}
 
-	// J14: removing the ads asks, needs 100 gold (else the lack-of-gold box), takes them and keeps
-	// the battle's ads off.
+	// J14: removing the ads asks, needs 100 gold (else the lack-of-gold box), takes them once and
+	// keeps the battle's ads off.
 	[Fact]
 	public void RemovingAdsCosts100Gold()
 	{
@@ -199,12 +199,16 @@ public class PurchaseTests : GameTest
 		Answer(true);
 		Assert.Null(Box());
 		Assert.Equal(10, GM.goldCount);
+		GM.AddGold(100);
+		Tap(Common("BtnRemoveAD"));
+		Answer(true);
+		Assert.Equal(110, GM.goldCount);
 
 		Battle("InitLevel_1_2");
 		Assert.Empty(AdMob.calls);
 		Assert.Empty(Chartboost.calls);
 		Assert.Empty(RevMob.calls);
 		GM.LoadPlayerDate();
-		Assert.Equal(10, GM.goldCount);
+		Assert.Equal(110, GM.goldCount);
 	}
 }

@@ -38,8 +38,11 @@ namespace UnityEngine
 			keysNext.Clear();
 			GUI.click = null;
 			Engine.RunStarts();
-			Engine.Phase("FixedUpdate");
-			Physics.Step();
+			if (Engine.timeScale > 0f)
+			{
+				Engine.Phase("FixedUpdate");
+				Physics.Step();
+			}
 			Engine.Phase("Update");
 			Engine.RunInvokes();
 			Engine.RunRoutines();
