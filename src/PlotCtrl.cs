@@ -163,6 +163,7 @@ public class PlotCtrl : MonoBehaviour {
 		{
 			if(currentPlot.avatars.Count>0)
 				AutoAddMessage(currentPlot.avatars[0],currentPlot.messages[0]);
+			KMTools.SetActive(tipObj,true);
 			isClickEvent = true;
 		}
 		else

@@ -118,8 +118,11 @@ public class MapTests : GameTest
 		Assert.False(Level(2, 2).collider.enabled);
 		Assert.Equal("InitLevel_2_1", GM.newestLevelOfUnlockLevel);
 
+		Tap(Level(1, 1));
+		Close();
 		Tap(Level(2, 1));
 		Assert.Equal(Lines("2_1").Take(1), Story());
+		Assert.True(btnSkipPlot.gameObject.activeInHierarchy);
 		Tap(btnSkipPlot);
 		Assert.Equal(Lines("2_1"), Story());
 		Assert.False(btnSkipPlot.gameObject.activeInHierarchy);
