@@ -239,7 +239,6 @@ public static class MenuScene
 				if (previous != null)
 				{
 					DifficultyLock l = b.gameObject.AddComponent<DifficultyLock>();
-					l.select = b;
 					l.previous = previous;
 				}
 				previous = b;

@@ -1,12 +1,12 @@
 /*
- * Saves on one pause callback and reloads on the next, alternating; battle data follows while
- * GameCtrl.self is non-null.
+ * Reloads on the callback the engine sends as the script starts, then saves on a pause and
+ * reloads on the resume, alternating; battle data follows while GameCtrl.self is non-null.
  */
 using UnityEngine;
 
 public class AppPauseEvent : MonoBehaviour {
 	
-	private int enter = 1;
+	private int enter = 0;
 	
 	private void OnApplicationPause ()
 	{

@@ -3,7 +3,7 @@ using UnityEngine;
 public class DifficultyLock : MonoBehaviour {
 	public BtnDifficultySelect select;
 	public BtnDifficultySelect previous;
-	void Start()
+	void Awake()
 	{
 		if(select == null)
 		{

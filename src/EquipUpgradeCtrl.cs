@@ -120,6 +120,9 @@ public class EquipUpgradeCtrl : MonoBehaviour {
 				{
 					GM.UpgradeEquipByCopper(propsCtrl.currentSlot, cashCount);
 					KMTools.SetActive(pnlSucceed, true);
+					AchievementCtrl.curAch.upgradeEquipCount++;
+					AchievementCtrl.RefreshAch(20);
+					AchievementCtrl.RefreshAch(18);
 					NGUITools.PlaySound(soundEffectSuccess);
 				}
 				else
@@ -136,11 +139,11 @@ public class EquipUpgradeCtrl : MonoBehaviour {
 			{
 				GM.UpgradeEquipByGold(propsCtrl.currentSlot, cashCount);
 				KMTools.SetActive(pnlSucceed, true);
+				AchievementCtrl.curAch.upgradeEquipCount++;
+				AchievementCtrl.RefreshAch(20);
+				AchievementCtrl.RefreshAch(18);
 				NGUITools.PlaySound(soundEffectSuccess);
 			}
-			AchievementCtrl.curAch.upgradeEquipCount++;
-			AchievementCtrl.RefreshAch(20);
-			AchievementCtrl.RefreshAch(18);
 			KMTools.SetActive(pnlUpgrading, false);
 			
 			isUpgrading = false;

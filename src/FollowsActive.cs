@@ -54,6 +54,8 @@ public class FollowsActive : MonoBehaviour {
 
     void Follow()
     {
+        if (target == null)
+            return;
 
         if (actEnable)
         { 

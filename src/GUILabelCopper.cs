@@ -17,7 +17,10 @@ public class GUILabelCopper : MonoBehaviour {
             timeParam += Time.deltaTime * 2;
             txt.text = ((int)Mathf.Lerp(previousCopper, GM.copperCount, timeParam)).ToString();
             if(timeParam >= 1.0f)
+            {
                 previousCopper = GM.copperCount;
+                timeParam = 0;
+            }
         }
     }
 }

@@ -17,7 +17,10 @@ public class GUILabelEXP : MonoBehaviour {
             timeParam += Time.deltaTime * 2;
             txt.text = ((int)Mathf.Lerp(previousEXP, GM.pointCount, timeParam)).ToString();
             if(timeParam >= 1.0f)
+            {
                 previousEXP = GM.pointCount;
+                timeParam = 0;
+            }
         }
     }
 }

@@ -17,10 +17,10 @@ public class UrlLabel : MonoBehaviour {
         if (urlText == null)
             urlText = gameObject.AddComponent<UILabel>();
 
-        // url is copied before the prefix below is added, so it keeps the text as typed.
+        // url is copied with the same prefix that is added to the text below.
         if (string.IsNullOrEmpty(url) && !string.IsNullOrEmpty(urlText.text))
         {
-            url = urlText.text;
+            url = urlText.text.Contains("http://") ? urlText.text : "http://" + urlText.text;
         }
 
         if (collider == null)

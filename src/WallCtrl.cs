@@ -3,7 +3,7 @@
  * them if the wall type changed, and refreshes the labels when the point balance moves. The wall
  * type follows the language, YouMi for Chinese and Tapjoy otherwise, and it decides where points
  * are read, shown and cleared. Redeeming turns the cached balance into gold or experience, saves,
- * zeroes the provider's points and closes the panel.
+ * zeroes the provider's points, refreshes the cache and closes the panel.
  */
 using UnityEngine;
 
@@ -181,7 +181,7 @@ public class WallCtrl : MonoBehaviour {
 				// Tapjoy is cleared by spending the whole queried balance.
 				TapjoyPlugin.SpendTapPoints(TapjoyPlugin.QueryTapPoints());
 			}
-			
+			Refresh();
 			CloseWallPanel();
 		}
 	}
@@ -197,6 +197,7 @@ public class WallCtrl : MonoBehaviour {
 			}else{
 				TapjoyPlugin.SpendTapPoints(TapjoyPlugin.QueryTapPoints());
 			}
+			Refresh();
 			CloseWallPanel();
 		}
 	}

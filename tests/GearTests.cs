@@ -165,6 +165,7 @@ public class GearTests : GameTest
 		Assert.Equal(2, Level(Bag(0)));
 		Assert.Equal(400, GM.copperCount); // paid all the same
 		Assert.Equal(1, AchievementCtrl.curAch.upgradeEquipFails);
+		Assert.Equal(0, AchievementCtrl.curAch.upgradeEquipCount); // a failed roll is no upgrade
 
 		OpenUpgrade(Bag(0));
 		NextRoll(true, 95);
@@ -179,7 +180,7 @@ public class GearTests : GameTest
 		UpgradeBy("BtnUpgradeUseGlod");
 		Assert.Equal(4, Level(Bag(0)));
 		Assert.Equal(44, GM.goldCount);
-		Assert.Equal(3, AchievementCtrl.curAch.upgradeEquipCount);
+		Assert.Equal(2, AchievementCtrl.curAch.upgradeEquipCount);
 
 		// short of copper: the purchase tip, nothing paid or raised
 		OpenUpgrade(Bag(0));

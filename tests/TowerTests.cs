@@ -15,6 +15,7 @@ public class TowerTests : GameTest
 		{
 			GM.UnlockTower(key);
 		}
+		GM.SavePlayerData(); // as the Loading scene does
 		GM.difficulty = difficulty;
 		GM.currentLevelName = level;
 		EngineHost.LoadScene("GameScene01");

@@ -102,7 +102,13 @@ namespace UnityEngine
 		internal static void RunStarts()
 		{
 			foreach (Behaviour b in Behaviours())
-				if (!b.dead && b.awoken && !b.started && b.en && b.go.live) { b.started = true; Message(b, "Start"); }
+				if (!b.dead && b.awoken && !b.started && b.en && b.go.live)
+				{
+					b.started = true;
+					// as Unity does, each script hears OnApplicationPause(false) once as it starts
+					if (b is MonoBehaviour m) Call(m, "OnApplicationPause", false, true, out object r);
+					Message(b, "Start");
+				}
 		}
 
 		// ---- messages ----
