@@ -50,7 +50,7 @@ public class ProjectileFog : ProjectileEnemy {
 					target.gameObject.GetComponent<AttributePoison>().Append(10f, parent.baseStat.ATK / 10, parent.baseStat.DEF / 10);
 				}
 				Enemy tempEnemy = target.GetComponent<Enemy>();
-				if (baseStat.force > 0)
+				if (tempEnemy != null && baseStat.force > 0)
 					tempEnemy.AddForce(transform.position, baseStat.force);
 				
 				target.UnderAttackByPro(this);

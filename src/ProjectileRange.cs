@@ -35,7 +35,7 @@ public class ProjectileRange : Projectile {
 		if (target != null) {
 			atkTargets.Add(target);
 			Enemy tempEnemy = target.GetComponent<Enemy>();
-			if (baseStat.force > 0)
+			if (tempEnemy != null && baseStat.force > 0)
 				tempEnemy.AddForce(transform.position, baseStat.force);
 			target.UnderAttackByPro(this);
 		}

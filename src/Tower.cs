@@ -243,7 +243,7 @@ public class Tower : LifeBody
         foreach (Collider c in iColliders)
         {
             Enemy e = c.GetComponent<Enemy>();
-            if (e != attackTarget && e.state != CharState.Death)
+            if (e != null && e != attackTarget && e.state != CharState.Death)
             {
                 attackTarget = e;
                 return;

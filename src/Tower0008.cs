@@ -46,7 +46,7 @@ public class Tower0008 : Tower
             Enemy e = col.GetComponent<Enemy>();
             // Takes the first enemy other than the current one, so calling this again moves the
             // target between enemies in range.
-            if (e != attackTarget && e.state != CharState.Death)
+            if (e != null && e != attackTarget && e.state != CharState.Death)
             {
 				attackTarget = e;
                 return attackTarget;
@@ -61,7 +61,7 @@ public class Tower0008 : Tower
         foreach (Collider col in cols)
         {
             Enemy e = col.GetComponent<Enemy>();
-            if (e != attackTarget && e.state != CharState.Death && e.state != CharState.Static)
+            if (e != null && e != attackTarget && e.state != CharState.Death && e.state != CharState.Static)
             {
                 attackTarget = e;
                 return;

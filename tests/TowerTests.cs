@@ -57,6 +57,15 @@ public class TowerTests : GameTest
 		return tb.tower;
 	}
 
+	// A collider on the enemy layer that is no enemy.
+	static void Stray(float x, float z)
+	{
+		GameObject g = new GameObject("Stray");
+		g.layer = LayerMask.NameToLayer("Enemy");
+		g.AddComponent<SphereCollider>();
+		g.transform.position = new Vector3(x, 0, z);
+	}
+
 	static bool Has<T>(Component c) where T : Component
 	{
 		return c != null && c.GetComponent<T>() != null;
@@ -136,6 +145,13 @@ public class TowerTests : GameTest
 			_ => () => GM.gameData.copperCount == 5, // the coin beside it picked up
 		};
 		Assert.True(EngineHost.RunUntil(seen, 240));
+		if (key == "T0008")
+		{
+			// the stunned target is kept past a collider that is no enemy, and hit again
+			Stray(0, 2);
+			int hp = e.baseStat.HP;
+			Assert.True(EngineHost.RunUntil(() => e.baseStat.HP < hp, 90));
+		}
 		if (key == "T0006")
 		{
 			// spent with its one shot
@@ -256,5 +272,28 @@ public class TowerTests : GameTest
 		Assert.Equal(atk, hero.stat.ATK);
 		Assert.Equal(1, t.baseStat.speedScale);
 		Assert.False(Has<AttributeFire>(fire));
+	}
+
+	// An enemy's ring and spreading shots reach the towers as well: both hurt, the spreading one
+	// poisons, and only enemies are pushed.
+	[Fact]
+	public void EnemyShotsHitTowers()
+	{
+		Tower t = Tower0010();
+		BattleScene.hero.transform.position += new Vector3(0, 0, -20);
+		GameObject ring = EngineHost.Prefab("Ring"), fog = EngineHost.Prefab("Fog");
+		ring.layer = fog.layer = LayerMask.NameToLayer("Enemy");
+		ProjectileFog f = fog.AddComponent<ProjectileFog>();
+		f.attackPoint = Prefabs.Go("attackPoint", fog).transform;
+		f.radius = 2;
+		Enemy e = Zombie(t.transform.position.x + 1, t.transform.position.z);
+		e.SetAttackTarget(t);
+		foreach (Projectile shot in new Projectile[] { ring.AddComponent<ProjectileRange>(), f })
+		{
+			int hp = t.stat.HP;
+			e.projectilePre = shot;
+			Assert.True(EngineHost.RunUntil(() => t.stat.HP < hp, 150));
+		}
+		Assert.True(Has<AttributePoison>(t));
 	}
 }
