@@ -61,6 +61,8 @@ public class AttributeElectrical:Attribute {
 		if( this.createOdds  > createOdds)
 		{
 			this.createOdds = createOdds ;
+			CancelInvoke("UnderAttack");
+			InvokeRepeating("UnderAttack",createOdds,createOdds);
 		}
 		if( this.lifeTime  < lifeTime)
 		{

@@ -45,6 +45,8 @@ public class AttributeFire:Attribute {
 		if( this.frequency  > frequency)
 		{
 			this.frequency = frequency;
+			CancelInvoke("UnderAttack");
+			InvokeRepeating("UnderAttack",frequency,frequency);
 		}
 		if( this.lifeTime  < lifeTime)
 		{

@@ -115,11 +115,11 @@ public class EnemyCtrl : MonoBehaviour
                 StatStrengthen(s);
             }
             enemys.Add(obj);
-
+            return obj;
         }
 
-        // Returns the prefab, not the spawned instance, and null when the key is unknown.
-        return prefab;
+        // Unknown key spawns nothing and returns null.
+        return null;
     }
     /// <summary>
     /// Mutates s in place; calling it twice on one stat compounds the boost.

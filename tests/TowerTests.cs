@@ -172,6 +172,12 @@ public class TowerTests : GameTest
 		e.baseStat.DEF = 50;
 		Assert.True(EngineHost.RunUntil(() => e.baseStat.HP < 25, 90));
 		Assert.Equal(24, e.baseStat.HP);
+		// the boss CreateBoss hands back is the one in the fight
+		e.HighUnderAttack(100, false);
+		Boss b = BattleScene.enemyCtrl.CreateBoss(GM.FindBossStat("BossZombieStrong"), e.transform.position);
+		Assert.Contains(b, BattleScene.enemyCtrl.enemys);
+		Assert.True(EngineHost.RunUntil(() => b.baseStat.HP < b.stat.maxHP, 90));
+		Assert.Equal(b.stat.maxHP - 16 + b.stat.DEF, b.baseStat.HP);
 		// a tower whose HP falls below 0 dies and frees its base
 		Tower t = tb.tower;
 		t.HighUnderAttack(t.stat.HP + t.stat.DEF + 1, false);
@@ -244,6 +250,9 @@ public class TowerTests : GameTest
 		AttributeFire f = fire.gameObject.AddComponent<AttributeFire>();
 		f.Init(2, 6, 1);
 		f.Append(1, 11, 2); // the stronger burn is kept, and the longer time
+		AttributeFire quick = Zombie(-10, 20).gameObject.AddComponent<AttributeFire>();
+		quick.Init(2, 6, 1);
+		quick.Append(2, 6, 0.5f); // the shorter interval burns from now on
 		AttributeIce i = ice.gameObject.AddComponent<AttributeIce>();
 		i.Init(2, 0, 1, 0.3f);
 		i.Append(2, 0, 1, 0.5f);
@@ -266,6 +275,7 @@ public class TowerTests : GameTest
 
 		Wait(1.3f);
 		Assert.Equal(30, fire.baseStat.HP); // 11 - DEF 1
+		Assert.Equal(30, quick.target.baseStat.HP); // at 0.5 and 1 s
 		Assert.Equal(8, rend.baseStat.DEF);
 		Wait(1.2f);
 		Assert.Equal(1, ice.baseStat.speedScale);
