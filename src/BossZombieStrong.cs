@@ -115,8 +115,7 @@ public class BossZombieStrong : Boss
         else
         { baseStat.HP--; reAtk = 1; }
 
-        // Death needs HP below zero, so a boss at exactly 0 HP stays alive.
-        if (baseStat.HP < 0)
+        if (baseStat.HP <= 0)
         { state = CharState.Death; Death(1.6f); }
 
         charHUD.ShowUnderAttackHUD(reAtk);

@@ -67,8 +67,7 @@ public class EnemyCateran : Enemy
             baseStat.HP -= 1;
             hurt = 1;
         }
-        // Death triggers only below zero, so HP landing at exactly 0 leaves the enemy alive.
-        if (baseStat.HP < 0)
+        if (baseStat.HP <= 0)
         {
             state = CharState.Death;
             Death(1.6f);

@@ -64,8 +64,7 @@ public class EnemyCateranThin : Enemy
             baseStat.HP -= 1;
             hurt = 1;
         }
-        // Death only below zero; exactly 0 HP survives.
-        if (baseStat.HP < 0)
+        if (baseStat.HP <= 0)
         {
             state = CharState.Death;
             Death(1.6f);

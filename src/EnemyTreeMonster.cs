@@ -72,8 +72,7 @@ public class EnemyTreeMonster : Enemy
             baseStat.HP -= 1;
             hurt = 1;
         }
-        // Death only below zero; 0 HP leaves it alive.
-        if (baseStat.HP < 0)
+        if (baseStat.HP <= 0)
         {
             state = CharState.Death;
             Death(1.6f);

@@ -115,8 +115,7 @@ public class EnemyZombieStrong : Enemy
             hurt = 1;
         }
 
-        // Death only below zero.
-        if (baseStat.HP < 0)
+        if (baseStat.HP <= 0)
         {
             state = CharState.Death;
             Death(1.6f);

@@ -129,7 +129,7 @@ public abstract class LifeBody : MonoBehaviour {
 	/// </summary>
 	/// <param name="atk">atk</param>
 	protected virtual void UnderAttack(int atk, float hitRecover) {
-		if (!isInit)
+		if (!isInit || state == CharState.Death)
 			return;
 		int result = atk - baseStat.DEF;
 		if (result > 0)
@@ -139,7 +139,7 @@ public abstract class LifeBody : MonoBehaviour {
 			result = 1;
 		}
 		
-		if (baseStat.HP < 0)
+		if (baseStat.HP <= 0)
 		{
 			state = CharState.Death;
 			Death (1.6f);
@@ -180,7 +180,7 @@ public abstract class LifeBody : MonoBehaviour {
 			result = 1;
 		}
 		
-		if (baseStat.HP < 0)
+		if (baseStat.HP <= 0)
 		{
 			Death(1.6f);
 			state = CharState.Death;
