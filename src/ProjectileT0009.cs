@@ -39,7 +39,7 @@ public class ProjectileT0009 : ProjectileTower
     {
         // The recovery effect is only added when none is already there, so overlapping heals do
         // not stack.
-        if (target.GetComponent<AttributeRecover>() == null)
+        if (target != null && target.GetComponent<AttributeRecover>() == null)
         {
             target.gameObject.AddComponent<AttributeRecover>().Init(Recover());
         }

@@ -31,7 +31,7 @@ public class TowerAnim : CharAnimation
 		}
 		else if(name.Contains("idle"))
 		{
-			AnimSetting(name,0,WrapMode.Once);
+			AnimSetting(name,0,WrapMode.Loop);
 		}
 	}
 }

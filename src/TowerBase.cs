@@ -76,8 +76,8 @@ public class TowerBase: MonoBehaviour
         {
             if (isEffect)
             {
-                Destroy(life);
-                Destroy(health);
+                Destroy(life.gameObject);
+                Destroy(health.gameObject);
                 isEffect = false;
             }
             return;
