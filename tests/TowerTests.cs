@@ -58,6 +58,15 @@ public class TowerTests : GameTest
 		return tb.tower;
 	}
 
+	// A collider on the enemy layer that is no enemy.
+	static void Stray(float x, float z)
+	{
+		GameObject g = new GameObject("Stray");
+		g.layer = LayerMask.NameToLayer("Enemy");
+		g.AddComponent<SphereCollider>();
+		g.transform.position = new Vector3(x, 0, z);
+	}
+
 	static bool Has<T>(Component c) where T : Component
 	{
 		return c != null && c.GetComponent<T>() != null;
@@ -137,6 +146,13 @@ public class TowerTests : GameTest
 			_ => () => GM.gameData.copperCount == 5, // the coin beside it picked up
 		};
 		Assert.True(EngineHost.RunUntil(seen, 240));
+		if (key == "T0008")
+		{
+			// the stunned target is kept past a collider that is no enemy, and hit again
+			Stray(0, 2);
+			int hp = e.baseStat.HP;
+			Assert.True(EngineHost.RunUntil(() => e.baseStat.HP < hp, 90));
+		}
 		if (key == "T0006")
 		{
 			// spent with its one shot
@@ -157,6 +173,12 @@ public class TowerTests : GameTest
 		e.baseStat.DEF = 50;
 		Assert.True(EngineHost.RunUntil(() => e.baseStat.HP < 25, 90));
 		Assert.Equal(24, e.baseStat.HP);
+		// the boss CreateBoss hands back is the one in the fight
+		e.HighUnderAttack(100, false);
+		Boss b = BattleScene.enemyCtrl.CreateBoss(GM.FindBossStat("BossZombieStrong"), e.transform.position);
+		Assert.Contains(b, BattleScene.enemyCtrl.enemys);
+		Assert.True(EngineHost.RunUntil(() => b.baseStat.HP < b.stat.maxHP, 90));
+		Assert.Equal(b.stat.maxHP - 16 + b.stat.DEF, b.baseStat.HP);
 		// a tower whose HP falls below 0 dies and frees its base
 		Tower t = tb.tower;
 		t.HighUnderAttack(t.stat.HP + t.stat.DEF + 1, false);
@@ -229,6 +251,9 @@ public class TowerTests : GameTest
 		AttributeFire f = fire.gameObject.AddComponent<AttributeFire>();
 		f.Init(2, 6, 1);
 		f.Append(1, 11, 2); // the stronger burn is kept, and the longer time
+		AttributeFire quick = Zombie(-10, 20).gameObject.AddComponent<AttributeFire>();
+		quick.Init(2, 6, 1);
+		quick.Append(2, 6, 0.5f); // the shorter interval burns from now on
 		AttributeIce i = ice.gameObject.AddComponent<AttributeIce>();
 		i.Init(2, 0, 1, 0.3f);
 		i.Append(2, 0, 1, 0.5f);
@@ -251,11 +276,35 @@ public class TowerTests : GameTest
 
 		Wait(1.3f);
 		Assert.Equal(30, fire.baseStat.HP); // 11 - DEF 1
+		Assert.Equal(30, quick.target.baseStat.HP); // at 0.5 and 1 s
 		Assert.Equal(8, rend.baseStat.DEF);
 		Wait(1.2f);
 		Assert.Equal(1, ice.baseStat.speedScale);
 		Assert.Equal(atk, hero.stat.ATK);
 		Assert.Equal(1, t.baseStat.speedScale);
 		Assert.False(Has<AttributeFire>(fire));
+	}
+
+	// An enemy's ring and spreading shots reach the towers as well: both hurt, the spreading one
+	// poisons, and only enemies are pushed.
+	[Fact]
+	public void EnemyShotsHitTowers()
+	{
+		Tower t = Tower0010();
+		BattleScene.hero.transform.position += new Vector3(0, 0, -20);
+		GameObject ring = EngineHost.Prefab("Ring"), fog = EngineHost.Prefab("Fog");
+		ring.layer = fog.layer = LayerMask.NameToLayer("Enemy");
+		ProjectileFog f = fog.AddComponent<ProjectileFog>();
+		f.attackPoint = Prefabs.Go("attackPoint", fog).transform;
+		f.radius = 2;
+		Enemy e = Zombie(t.transform.position.x + 1, t.transform.position.z);
+		e.SetAttackTarget(t);
+		foreach (Projectile shot in new Projectile[] { ring.AddComponent<ProjectileRange>(), f })
+		{
+			int hp = t.stat.HP;
+			e.projectilePre = shot;
+			Assert.True(EngineHost.RunUntil(() => t.stat.HP < hp, 150));
+		}
+		Assert.True(Has<AttributePoison>(t));
 	}
 }
