@@ -171,7 +171,7 @@ public class Char : LifeBody
             cExplosion = GetComponentInChildren<CharExplosion>();
         }
         //技能初始化
-        ATKRange = wTrail.ATKRange();
+        ATKRange = wTrail != null ? wTrail.ATKRange() : stat.ATKRange;
         cExplosion.Init(this, ATKRange);
 
         //查找掉落事件
@@ -221,7 +221,7 @@ public class Char : LifeBody
                     else
                     {
                         arrow = KMTools.AddChild<Arrow>(null, GameCtrl.self.arrowPre, true, false);
-                        arrow.SetColor(Color.white);
+                        arrow.SetColor(Color.red);
                         arrow.transform.position = hit.transform.FindChild("HUDPos").position;
                         Destroy(arrow.gameObject, 0.5F);
                     }

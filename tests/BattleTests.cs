@@ -89,6 +89,17 @@ public class BattleTests : GameTest
 		Assert.Equal(100 + copper, GM.copperCount);
 	}
 
+	// The worn weapon's prefab has no trail: the hero reaches as far as his stat table says and fights.
+	[Fact]
+	public void HeroFightsWithoutWeaponTrail()
+	{
+		Enter("1-1", Difficulty.Easy);
+		GameObject w = EngineHost.Prefab(GM.getStrKeyWeapon);
+		w.AddComponent<CharWeapon>();
+		CharCtrl.self.weaponsPre = CharCtrl.self.weaponsPre.Append(w).ToArray();
+		Assert.True(Program.PlayBattle(() => guiCtrl.kills >= 3));
+	}
+
 	// Normal and Hard strengthen the level's enemy stats (a tenth / a fifth more HP, more EXP), may
 	// add copies that count toward the stage, and raise the cap.
 	[Fact]
