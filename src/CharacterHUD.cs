@@ -78,8 +78,8 @@ public class CharacterHUD : MonoBehaviour {
 	
 	public virtual void InitHUD()
 	{
-		// Gives up only when both the HUD root and the controller are missing.
-		if(HUDRoot.go == null&&hudCtrl==null)
+		// Gives up when either the HUD root or the controller is missing.
+		if(HUDRoot.go == null||hudCtrl==null)
 		{
 			print("hud not find");
 			Destroy(this);

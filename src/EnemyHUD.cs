@@ -10,8 +10,8 @@ public class EnemyHUD : CharacterHUD
     public EnemyHUD() { }
     public override void InitHUD()
     {
-        // Without a HUD root and controller the component removes itself.
-        if (HUDRoot.go == null && hudCtrl == null)
+        // Without a HUD root or controller the component removes itself.
+        if (HUDRoot.go == null || hudCtrl == null)
         {
             print("hud not find");
             Destroy(this);
@@ -59,7 +59,8 @@ public class EnemyHUD : CharacterHUD
     /// </summary>
     protected override void ChangeHP()
     {
-
+        if (HPBar == null)
+            return;
         if (!isDisplayHP)
         {
             if (HPBar.gameObject.activeSelf)

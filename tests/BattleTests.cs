@@ -100,6 +100,20 @@ public class BattleTests : GameTest
 		Assert.True(Program.PlayBattle(() => guiCtrl.kills >= 3));
 	}
 
+	// The HUD root is there but not its controller: the hero goes without a HUD and starts (his MP
+	// recovers on its clock).
+	[Fact]
+	public void HeroStartsWithoutHudCtrl()
+	{
+		Enter("1-1", Difficulty.Easy);
+		HUDCtrl.self = null;
+		EngineHost.Frame();
+		hero.stat.MP = 0;
+		EngineHost.Frames(200);
+		Assert.True(hero.stat.MP > 0);
+		Assert.Null(hero.charHUD);
+	}
+
 	// Normal and Hard strengthen the level's enemy stats (a tenth / a fifth more HP, more EXP), may
 	// add copies that count toward the stage, and raise the cap.
 	[Fact]
