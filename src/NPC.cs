@@ -69,9 +69,9 @@ public class NPC : MonoBehaviour
     {
         isMove = true;
         targetPos = toPos;
-        // The flattened copy is used only for facing, so the NPC turns on the horizontal plane
-        // while movement still aims at the full targetPos.
-        toPos.y = 0;
+        // The copy at the NPC's own height is used only for facing, so the NPC turns on the
+        // horizontal plane while movement still aims at the full targetPos.
+        toPos.y = transform.position.y;
         transform.LookAt(toPos);
     }
 

@@ -126,14 +126,16 @@ public class StoryTests : GameTest
 
 	// A tap counts only once the flow has polled its click wait (the frame after the step):
 	// earlier, or while it waits for a move, it is dropped and the step is not skipped.
+	// The NPC stands a unit above the ground and turns level toward its goal.
 	[Fact]
 	public void EarlyTapsDoNotSkipSteps()
 	{
 		Enter(Difficulty.Easy);
 		_Level_Base l = _Level_1_1.go;
-		Insert(() => action.AddNPC("Farmer", l.NPCMovePos[0].position),
+		Vector3 from = l.NPCMovePos[0].position + Vector3.up, to = l.NPCMovePos[1].position + Vector3.up;
+		Insert(() => action.AddNPC("Farmer", from),
 			() => action.AddNPCSprekToCurrentNPC("one"),
-			() => action.MoveNPC("Farmer", l.NPCMovePos[1].position, true),
+			() => action.MoveNPC("Farmer", to, true),
 			() => action.AddNPCSprekToCurrentNPC("two"),
 			() => action.AddNPCDialog("Farmer", "NPCHuMei"),
 			() => action.RemoveNPC("Farmer"));
@@ -145,10 +147,11 @@ public class StoryTests : GameTest
 		Tap(Find("BtnContinueGame"));
 		EngineHost.Frame();
 		Assert.True(npc.IsMove());
+		Assert.Equal(0f, npc.transform.forward.y, 3);
 		Tap(Find("BtnContinueGame"));
 		Assert.True(EngineHost.RunUntil(() => Speech().Contains("two"), 100));
 		Assert.False(npc.IsMove());
-		Assert.True(Vector3.Distance(npc.transform.position, l.NPCMovePos[1].position) < 1);
+		Assert.True(Vector3.Distance(npc.transform.position, to) < 1);
 
 		EngineHost.Frame();
 		Tap(Find("BtnContinueGame"));
