@@ -416,8 +416,7 @@ public static class BattleScene
 		guiCtrl.tweenForwardLose = Tween(g, lose, true);
 		guiCtrl.tweenReverseLose = Tween(g, lose, false);
 		Message("BtnRevive", lose, g, "BtnRevive");
-		// time stands still under the lose panel: back to the menu (after GUICtrl's 2 s) resumes it
-		Message("BtnToMenu", lose, g, "BtnToMenu").AddComponent<GUIBtnResume>();
+		Message("BtnToMenu", lose, g, "BtnToMenu");
 		GameObject end = Hidden("PanelGameEnd", uiRoot);
 		guiCtrl.tweenGameEnd = Tween(g, end, true);
 		Button<UIBtnLoadScene>("BtnEndToMenu", end).sceneName = "Menu";

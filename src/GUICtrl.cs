@@ -265,8 +265,8 @@ public class GUICtrl : MonoBehaviour
     /// </summary>
     public void BtnToMenu()
     {
-        // Invoke waits two seconds of scaled time, so the delay only passes while Time.timeScale
-        // is above zero.
+        // The death panel stopped time; Invoke waits two seconds of scaled time, so time runs again.
+        Time.timeScale = 1;
         this.Invoke("ToMenu", 2);
     }
 
