@@ -96,12 +96,13 @@ public class CharAnim : CharAnimation {
 		}
 		else if (Input.GetKeyDown(KeyCode.Alpha9))
 		{
-			// Needs at least ten entries in animList.
-			RePlaceAnim(animList[8], 0.2F);
+			if (animList.Count > 8)
+				RePlaceAnim(animList[8], 0.2F);
 		}
 		else if (Input.GetKeyDown(KeyCode.Alpha0))
 		{
-			RePlaceAnim(animList[9], 0.2F);
+			if (animList.Count > 9)
+				RePlaceAnim(animList[9], 0.2F);
 		}
 	}
 }

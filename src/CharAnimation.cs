@@ -69,7 +69,7 @@ public class CharAnimation : MonoBehaviour {
 		animation.SyncLayer(4);
 	}
 	
-	protected void AnimSetting(string clipName , int layer ,WrapMode wm = WrapMode.Once)
+	protected void AnimSetting(string clipName , int layer ,WrapMode wm = WrapMode.Loop)
 	{
 		AnimationState anims = animation[clipName];
 			anims.layer = layer;
