@@ -89,6 +89,31 @@ public class BattleTests : GameTest
 		Assert.Equal(100 + copper, GM.copperCount);
 	}
 
+	// The worn weapon's prefab has no trail: the hero reaches as far as his stat table says and fights.
+	[Fact]
+	public void HeroFightsWithoutWeaponTrail()
+	{
+		Enter("1-1", Difficulty.Easy);
+		GameObject w = EngineHost.Prefab(GM.getStrKeyWeapon);
+		w.AddComponent<CharWeapon>();
+		CharCtrl.self.weaponsPre = CharCtrl.self.weaponsPre.Append(w).ToArray();
+		Assert.True(Program.PlayBattle(() => guiCtrl.kills >= 3));
+	}
+
+	// The HUD root is there but not its controller: the hero goes without a HUD and starts (his MP
+	// recovers on its clock).
+	[Fact]
+	public void HeroStartsWithoutHudCtrl()
+	{
+		Enter("1-1", Difficulty.Easy);
+		HUDCtrl.self = null;
+		EngineHost.Frame();
+		hero.stat.MP = 0;
+		EngineHost.Frames(200);
+		Assert.True(hero.stat.MP > 0);
+		Assert.Null(hero.charHUD);
+	}
+
 	// Normal and Hard strengthen the level's enemy stats (a tenth / a fifth more HP, more EXP), may
 	// add copies that count toward the stage, and raise the cap.
 	[Fact]
