@@ -10,15 +10,14 @@ public class TowerTests : GameTest
 	// towers `unlock` added first; returns the level's three tower bases.
 	public static TowerBase[] Battle(string level, Difficulty difficulty, params string[] unlock)
 	{
-		StartMenu(1);
-		foreach (string key in unlock)
+		// through the Loading scene, which saves the unlocked towers
+		BattleTests.Enter(level.Substring(10).Replace('_', '-'), difficulty, () =>
 		{
-			GM.UnlockTower(key);
-		}
-		GM.SavePlayerData(); // as the Loading scene does
-		GM.difficulty = difficulty;
-		GM.currentLevelName = level;
-		EngineHost.LoadScene("GameScene01");
+			foreach (string key in unlock)
+			{
+				GM.UnlockTower(key);
+			}
+		});
 		EngineHost.Frames(3);
 		return GameObject.Find("_Level_" + level.Substring(10)).GetComponentsInChildren<TowerBase>();
 	}
