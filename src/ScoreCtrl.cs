@@ -1,8 +1,9 @@
 /*
  * Counts play time until GameCtrl reports a win, then plays a result sequence driven by timeParam,
  * the seconds since the win. During the first second it counts up kills and time. During the
- * second it moves the level's copper and experience into the player's totals. After that, Method03
- * commits the rewards, saves the best score and disables this component, so it runs once.
+ * second it moves the level's copper and experience into the player's totals. After that,
+ * CommitRewards commits the rewards, saves the best score and disables this component, so it runs
+ * once.
  */
 using UnityEngine;
 
@@ -31,7 +32,7 @@ public class ScoreCtrl : MonoBehaviour
     /// negative. An HPPercent of 0.5 adds 2500.
     /// </summary>
     protected int timeScore { get { return (int)((500f - gameTime) * 10); } }
-    protected int HPScore { get { return (int)((float)GameCtrl.self.character.stat.HPPercent * 5000); } }
+    protected int HPScore { get { return (int)(GameCtrl.self.character.stat.HPPercent * 5000); } }
     protected int totalScore { get { return timeScore + HPScore; } }
 
     protected GameCtrl gameCtrl;
@@ -59,24 +60,24 @@ public class ScoreCtrl : MonoBehaviour
             // first two phases.
             if (timeParam <= 1)
             {
-                Method01();
+                CountUpKillsAndTime();
             }
             else if (timeParam <= 2)
             {
-                Method02();
+                TransferRewards();
             }
             else
             {
-                Method03();
+                CommitRewards();
             }
         }
 	}
 
-    private bool isMethod01;
+    private bool isCountUpStarted;
 
-    private void Method01()
+    private void CountUpKillsAndTime()
     {
-        if (!isMethod01)
+        if (!isCountUpStarted)
         {
             AchievementCtrl.RefreshAch(4);
             AchievementCtrl.RefreshAch(5);
@@ -94,7 +95,7 @@ public class ScoreCtrl : MonoBehaviour
             labCopper.text = GM.copperCount.ToString();
             labEXP.text = GM.pointCount.ToString();
 
-            isMethod01 = true;
+            isCountUpStarted = true;
 
             //超时成就
             AchievementCtrl.curAch.greaterThanTime = (int)gameTime;
@@ -110,10 +111,10 @@ public class ScoreCtrl : MonoBehaviour
         labTime.text = ((int)Mathf.Lerp(0, gameTime, timeParam)) + "s";
     }
 
-    private bool isMethod02;
-    private void Method02()
+    private bool isTransferStarted;
+    private void TransferRewards()
     {
-        if (!isMethod02)
+        if (!isTransferStarted)
         {
             // Snaps to the exact final values, since the first phase may end short of timeParam 1.
             labTime.text = (int)gameTime + "s";
@@ -121,7 +122,7 @@ public class ScoreCtrl : MonoBehaviour
             labTotalScore.text = totalScore + string.Empty;
             labHighestScore.text = GM.LoadLevelScore() + string.Empty;
 
-            isMethod02 = true;
+            isTransferStarted = true;
         }
 
         // p runs from 0 to 1. Example: 200 level copper with 1000 held shows 100 and 1100 at p =
@@ -133,7 +134,7 @@ public class ScoreCtrl : MonoBehaviour
         labEXP.text = ((int)Mathf.Lerp(GM.pointCount, guiCtrl.EXPCount + GM.pointCount, p)) + string.Empty;
     }
 
-    private void Method03()
+    private void CommitRewards()
     {
         // The rewards are only actually added to GM here.
         GM.ObtainEXP(guiCtrl.EXPCount);
