@@ -56,23 +56,23 @@ public class GUIRecoverCtrl : MonoBehaviour
         get
         {
             // Any value other than the four potion types costs 0.
-            int temp = 0;
+            int gold = 0;
             switch (currentRecover)
             {
                 case RecoverType.smallHP:
-                    temp = goldSmallHP;
+                    gold = goldSmallHP;
                     break;
                 case RecoverType.bigHP:
-                    temp = goldBigHP;
+                    gold = goldBigHP;
                     break;
                 case RecoverType.smallMP:
-                    temp = goldSmallMP;
+                    gold = goldSmallMP;
                     break;
                 case RecoverType.bigMP:
-                    temp = goldBigMP;
+                    gold = goldBigMP;
                     break;
             }
-            return temp;
+            return gold;
         }
     }
 
@@ -106,10 +106,10 @@ public class GUIRecoverCtrl : MonoBehaviour
     /// </summary>
     public void Recover()
     {
-        int temp = goldByCurrentRecoverType;
+        int gold = goldByCurrentRecoverType;
         // Gold is checked before the stat, so a player short of gold sees the cash-out popup even
         // when the stat is full.
-        if(GM.IsHasGold(temp) == false)
+        if(GM.IsHasGold(gold) == false)
         {
             // 弹出金币不足的提示窗口
             GUIPopupCtrl.self.comCashOut.Play(true);
@@ -131,11 +131,11 @@ public class GUIRecoverCtrl : MonoBehaviour
                     // 100, HP 30 becomes 80 and HP 70 becomes 100.
                     if (statChar.HP + statChar.maxHP / 2 > statChar.maxHP)
                     {
-                        statChar.HP = (int)statChar.maxHP;
+                        statChar.HP = statChar.maxHP;
                     }
                     else
                     {
-                        statChar.HP += (int)statChar.maxHP / 2;
+                        statChar.HP += statChar.maxHP / 2;
                     }
                     break;
                 case RecoverType.bigHP:
@@ -144,7 +144,7 @@ public class GUIRecoverCtrl : MonoBehaviour
                         GUIPopupCtrl.self.notNeedRocover.Play(true);
                         return;
                     } 
-                    statChar.HP = (int)statChar.maxHP;
+                    statChar.HP = statChar.maxHP;
                     break;
                 case RecoverType.smallMP:
                     if (statChar.MP >= statChar.maxMP)
@@ -154,11 +154,11 @@ public class GUIRecoverCtrl : MonoBehaviour
                     }
                     if (statChar.MP + statChar.maxMP / 2 > statChar.maxMP)
                     {
-                        statChar.MP = (int)statChar.maxMP;
+                        statChar.MP = statChar.maxMP;
                     }
                     else
                     {
-                        statChar.MP += (int)statChar.maxMP / 2;
+                        statChar.MP += statChar.maxMP / 2;
                     }
                     break;
                 case RecoverType.bigMP:
@@ -167,12 +167,12 @@ public class GUIRecoverCtrl : MonoBehaviour
                         GUIPopupCtrl.self.notNeedRocover.Play(true);
                         return;
                     }
-                    statChar.MP = (int)statChar.maxMP;
+                    statChar.MP = statChar.maxMP;
                     break;
             }
             // Payment happens only after a potion has been applied, and the gold label is then
             // refreshed from GM.
-            GM.PayCash(0, temp);
+            GM.PayCash(0, gold);
             labGoldByChar.text = GM.goldCount.ToString();
         }
     }
