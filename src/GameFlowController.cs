@@ -36,7 +36,7 @@ public class GameFlowController : MonoBehaviour
 	/// <summary>
 	/// Polled every frame while paused; it clears isActionPaused when its condition is met.
 	/// </summary>
-	public Delegate_WaitForAction delegateFoo;
+	public Delegate_WaitForAction waitCondition;
 	
 	public bool isActionPaused;
 	
@@ -65,7 +65,7 @@ public class GameFlowController : MonoBehaviour
 		
 		// The level name is also the name of a static GameLevels method that returns the action
 		// list.
-		Type levelMethod = typeof(GameLevels);
+		Type levelsType = typeof(GameLevels);
 		string lName = GM.currentLevelName;
 		// The last three characters of the level name pick which level objects to activate.
 		string subName = lName.Substring(lName.Length-3,3);
@@ -78,7 +78,7 @@ public class GameFlowController : MonoBehaviour
 			}
 		}
 		
-		actions = (List<System.Action>)levelMethod.GetMethod(lName).Invoke(null,null);
+		actions = (List<System.Action>)levelsType.GetMethod(lName).Invoke(null,null);
 		actionIdx = 0;
 		nextAction = actions[actionIdx];
 		nextAction();
@@ -105,7 +105,7 @@ public class GameFlowController : MonoBehaviour
 			}
 			else
 			{
-				delegateFoo();
+				waitCondition();
 			}
 		}
 		else
@@ -128,7 +128,7 @@ public class GameFlowController : MonoBehaviour
 	public void SetWaitForKillAll()
 	{
 		isActionPaused = true;
-		delegateFoo = WaitingForKillAll;
+		waitCondition = WaitingForKillAll;
 	}
 	
 	public void SetWaitForTime(float t)
@@ -136,26 +136,26 @@ public class GameFlowController : MonoBehaviour
 		isActionPaused = true;
 		lastPauseTime = Time.time;
 		waitForTime = t;
-		delegateFoo = WaitingForTime;
+		waitCondition = WaitingForTime;
 	}
 	
 	public void SetWaitForClick()
 	{
 		isActionPaused = true;
-		delegateFoo = WaitingForClick;
+		waitCondition = WaitingForClick;
 	}
 	
 	public void SetWaitForNPCMove(NPC n)
 	{
 		isActionPaused = true;
 		currentNPC = n;
-		delegateFoo = WaitingForNPCMove;
+		waitCondition = WaitingForNPCMove;
 	}
 	
     public void SetWaitForSelectTower()
 	{
 		isActionPaused = true;
-		delegateFoo = WaitingForSelectTower;
+		waitCondition = WaitingForSelectTower;
 	}
  
 	/// <summary>
