@@ -159,10 +159,10 @@ public class Char : LifeBody
         // baseStat, so base.Init sees the equipped values.
         AddEquipStat();
 		//加载武器
-        GameObject weaponTemp = CharCtrl.self.FindWeaponByName(GM.getStrKeyWeapon);
+        GameObject weaponPre = CharCtrl.self.FindWeaponByName(GM.getStrKeyWeapon);
 		// The weapon must be instantiated under weaponPoint before the trail lookup below, since
 		// wTrail is searched among its children.
-		KMTools.AddGameObj(weaponPoint, weaponTemp, true, false);
+		KMTools.AddGameObj(weaponPoint, weaponPre, true, false);
         wTrail = weaponPoint.GetComponentInChildren<WeaponTrail>();
 		
         //查找技能爆炸范围scrpit

@@ -22,14 +22,14 @@ public class CharCtrl : MonoBehaviour {
     /// </summary>
     public GameObject FindWeaponByName(string name)
     {
-        GameObject weaponTemp = null;
+        GameObject weapon = null;
         for (int i = 0; i < weaponsPre.Length; i++)
         {
             if (weaponsPre[i].name == name)
             {
-                weaponTemp = weaponsPre[i];
+                weapon = weaponsPre[i];
             }
         }
-        return weaponTemp;
+        return weapon;
     }
 }

@@ -35,9 +35,9 @@ public class CharExplosion : MonoBehaviour {
         Collider[] cols = Physics.OverlapSphere(explosionPos, radius, LayerMaskCtrl.enemyLM);
         foreach (Collider hit in cols)
         {
-            Enemy temp = hit.GetComponent<Enemy>();
-            temp.UnderAttackByBody(parent);
-            temp.AddForce(parent.transform.position, parent.stat.force);
+            Enemy enemy = hit.GetComponent<Enemy>();
+            enemy.UnderAttackByBody(parent);
+            enemy.AddForce(parent.transform.position, parent.stat.force);
             //有刚体则产生击中效果
             if (hit.rigidbody && effectHit != null)
             {

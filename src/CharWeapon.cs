@@ -54,8 +54,8 @@ public class CharWeapon : MonoBehaviour {
 
             // Damage goes through a Projectile child initialised with hero and enemy rather than a
             // direct call.
-            Projectile temp = KMTools.AddChild<Projectile>(gameObject, false);
-            temp.Init(parent, enemy);
+            Projectile projectile = KMTools.AddChild<Projectile>(gameObject, false);
+            projectile.Init(parent, enemy);
             enemy.AddForce(parent.transform.position, parent.stat.force);
         }
     }
