@@ -90,11 +90,11 @@ public class BattleCtrl : MonoBehaviour
             {
                 prologueParent = this.gameObject;
             }
-            GameObject tempPro = KMTools.AddGameObj(prologueParent, prologuePre, true, false);
-            labPrologue = tempPro.GetComponentInChildren<UILabel>();
-            sprPrologue = tempPro.GetComponentInChildren<UIFilledSprite>();
+            GameObject prologue = KMTools.AddGameObj(prologueParent, prologuePre, true, false);
+            labPrologue = prologue.GetComponentInChildren<UILabel>();
+            sprPrologue = prologue.GetComponentInChildren<UIFilledSprite>();
             // Every click on the spawned prologue sends BtnClick to this object.
-            UIButtonMessage btnMsg = tempPro.AddComponent<UIButtonMessage>();
+            UIButtonMessage btnMsg = prologue.AddComponent<UIButtonMessage>();
             btnMsg.target = this.gameObject;
             btnMsg.functionName = "BtnClick";
         }

@@ -108,10 +108,10 @@ public class GUICtrl : MonoBehaviour
             paramKills = kills;
             // For example, 15 kills out of 60 enemies gives 0.25. A lower ratio, such as one
             // caused by a raised enemy count, is ignored.
-            float temp = (kills * 1.0f) / paramAmount;
-            if (temp > currentStage)
+            float stage = (kills * 1.0f) / paramAmount;
+            if (stage > currentStage)
             {
-                currentStage = temp;
+                currentStage = stage;
             }
         }
         // At 60 frames per second the bar covers about 0.8 percent of the remaining gap each
@@ -272,7 +272,6 @@ public class GUICtrl : MonoBehaviour
 
     void ToMenu()
     {
-        string gotoSceneName = "Menu";
-        GM.GoToScene(gotoSceneName);
+        GM.GoToScene("Menu");
     }
 }

@@ -13,10 +13,10 @@ public class LootCtrl : MonoBehaviour {
 	}
 
 	public Copper AddCopper(Transform parent,int copper) {
-		Copper tmpCopper = KMTools.AddChild<Copper>(gameObject,copperPrefab,true,false);
-		tmpCopper.transform.position = parent.position;
-		tmpCopper.Init(copper);
-		return tmpCopper;
+		Copper copperLoot = KMTools.AddChild<Copper>(gameObject,copperPrefab,true,false);
+		copperLoot.transform.position = parent.position;
+		copperLoot.Init(copper);
+		return copperLoot;
 	}
 
 	/// <summary>

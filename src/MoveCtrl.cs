@@ -16,12 +16,12 @@ public class MoveCtrl : MonoBehaviour {
 	}
 	
 	private void LateUpdate () {
-		Vector3 tmp = transform.position;
+		Vector3 pos = transform.position;
 		
-		if(!canMoveX) tmp.x = startPos.x;
-		if(!canMoveY) tmp.y = startPos.y;
-		if(!canMoveZ) tmp.z = startPos.z;
+		if(!canMoveX) pos.x = startPos.x;
+		if(!canMoveY) pos.y = startPos.y;
+		if(!canMoveZ) pos.z = startPos.z;
 		
-		transform.position = tmp;
+		transform.position = pos;
 	}
 }
