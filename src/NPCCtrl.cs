@@ -35,10 +35,10 @@ public class NPCCtrl : MonoBehaviour
     /// <param name="name">名称.</param>
     public NPC CreateNPCByName(string name, Vector3 pos)
     {
-        NPC t = FindNPCPreByName(name);
-        if (t != null)
+        NPC prefab = FindNPCPreByName(name);
+        if (prefab != null)
         {
-            NPC n = KMTools.AddChild(gameObject, t, true, false);
+            NPC n = KMTools.AddChild(gameObject, prefab, true, false);
             n.InitNPC();
             // The position is set after InitNPC, so InitNPC runs at the spawn location.
             n.transform.position = pos;
@@ -72,10 +72,10 @@ public class NPCCtrl : MonoBehaviour
     /// <param name="name">名称.</param>
     public void RemoveNPC(string name)
     {
-        NPC t = FindNPCByName(name);
-        if (t != null)
+        NPC npc = FindNPCByName(name);
+        if (npc != null)
         {
-            t.DestoryThis();
+            npc.DestoryThis();
         }
     }
 

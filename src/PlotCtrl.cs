@@ -34,22 +34,22 @@ public class PlotCtrl : MonoBehaviour {
 	/// Each message is renamed with a zero-padded running index, e.g. 7 becomes "007", so the table
 	/// orders children by add order.
 	/// </summary>
-	protected void Refresh(GameObject obj)
+	protected void Refresh(GameObject msg)
 	{
-		lastMsg = obj;
+		lastMsg = msg;
 		currentIndex ++;
 		if(currentIndex<10)
 		{
-			obj.name = "00"+currentIndex+obj.name;
+			msg.name = "00"+currentIndex+msg.name;
 		}
 		else 
 		if(currentIndex<100)
 		{
-			obj.name = "0" + currentIndex+obj.name;
+			msg.name = "0" + currentIndex+msg.name;
 		}
 		else
 		{
-			obj.name = currentIndex+obj.name;
+			msg.name = currentIndex+msg.name;
 		}
 			
 		
@@ -73,9 +73,9 @@ public class PlotCtrl : MonoBehaviour {
 	/// Tip entries carry a tip prefab index as their detail text, so that detail must parse as an
 	/// int within tipPre.
 	/// </summary>
-	protected void AutoAddMessage(AvatarSprite a,string detail)
+	protected void AutoAddMessage(AvatarSprite avatar,string detail)
 	{
-		switch(a)
+		switch(avatar)
 		{
 			case AvatarSprite.Tip:
 				AddTip(int.Parse(detail));
@@ -90,7 +90,7 @@ public class PlotCtrl : MonoBehaviour {
 			break;
 			
 			default:
-				AddMessageToNPC(a.ToString(),NameByEnum(a),detail);
+				AddMessageToNPC(avatar.ToString(),NameByEnum(avatar),detail);
 			break;
 			
 		}
@@ -111,44 +111,44 @@ public class PlotCtrl : MonoBehaviour {
 	
 	protected void AddMessageToPreviousNPC(string detail)
 	{
-		UIMessage a = KMTools.AddChild<UIMessage>(table.gameObject,previousNPCMess);
-		a.ChangeMessage(detail);		
-		Refresh(a.gameObject);
+		UIMessage msg = KMTools.AddChild<UIMessage>(table.gameObject,previousNPCMess);
+		msg.ChangeMessage(detail);		
+		Refresh(msg.gameObject);
 	}
 	
 	protected void AddMessageToChar(string detail)
 	{
-		UIMessage a = KMTools.AddChild<UIMessage>(table.gameObject,mesCharPre);
-		a.ChangeMessage(detail);	
-		Refresh(a.gameObject);
+		UIMessage msg = KMTools.AddChild<UIMessage>(table.gameObject,mesCharPre);
+		msg.ChangeMessage(detail);	
+		Refresh(msg.gameObject);
 	}
 	
 	protected void AddTitle(string detail)
 	{
-		UIMessage a = KMTools.AddChild<UIMessage>(table.gameObject,mesTitle);
-		a.ChangeMessage(detail);	
-		Refresh(a.gameObject);	
+		UIMessage msg = KMTools.AddChild<UIMessage>(table.gameObject,mesTitle);
+		msg.ChangeMessage(detail);	
+		Refresh(msg.gameObject);	
 	}
 	
 	protected void AddTip(int index)
 	{
 			
-		GameObject a = KMTools.AddGameObj(table.gameObject,tipPre[index]);
+		GameObject tip = KMTools.AddGameObj(table.gameObject,tipPre[index]);
 							
-		Refresh(a);
+		Refresh(tip);
 	}
 	
 	protected void AddSelectDifficulty()
 	{
-		GameObject a = KMTools.AddGameObj(table.gameObject,selectDifficultyPre);
+		GameObject selectDifficulty = KMTools.AddGameObj(table.gameObject,selectDifficultyPre);
 		// The difficulty prefab's own UIPanel is removed so it draws inside the plot's scroll
 		// panel.
-		UIPanel panel = a.GetComponent<UIPanel>();
+		UIPanel panel = selectDifficulty.GetComponent<UIPanel>();
 		if(panel != null)
 			Destroy(panel);
 		// Clicking stops advancing the plot once difficulty selection is shown.
 		isClickEvent = false;
-		Refresh(a);
+		Refresh(selectDifficulty);
 	}
 	
 	public void ShowPlot(BtnLevelSelect l)
@@ -240,11 +240,11 @@ public class PlotCtrl : MonoBehaviour {
 	/// <summary>
 	/// Avatars without a case here get an empty name.
 	/// </summary>
-	protected string NameByEnum(AvatarSprite a)
+	protected string NameByEnum(AvatarSprite avatar)
 	{
 		string s = string.Empty;
 		
-		switch(a)
+		switch(avatar)
 		{
 			case AvatarSprite.avatar_xiaodao:
 				s = Localization.instance.Get("DSName");

@@ -23,13 +23,13 @@ public class TaskManager : MonoBehaviour {
 	/// </summary>
 	public static TaskInfo GetTaskInfo(string npcName)
 	{
-		TaskInfo ltinfo = new TaskInfo ();
-		ltinfo.npcName = "TaskNPCName(醉道人)";
-		ltinfo.taskContent = "Do it .... and  .... so that ....";
+		TaskInfo taskInfo = new TaskInfo ();
+		taskInfo.npcName = "TaskNPCName(醉道人)";
+		taskInfo.taskContent = "Do it .... and  .... so that ....";
 
-		ltinfo.taskLinks = new List<string>();
-		ltinfo.taskLinks.Add("Task Item 01.");
-		ltinfo.taskLinks.Add("Task Item 02.");
-		return ltinfo;
+		taskInfo.taskLinks = new List<string>();
+		taskInfo.taskLinks.Add("Task Item 01.");
+		taskInfo.taskLinks.Add("Task Item 02.");
+		return taskInfo;
 	}
 }
