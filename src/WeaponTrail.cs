@@ -96,9 +96,9 @@ public class WeaponTrail : MonoBehaviour {
                 r = Mathf.Clamp01((currentTime - currentSection.time) / time);
             }
 
-			Vector3 point = currentSection.upDir;
+			Vector3 upDir = currentSection.upDir;
             vertices[i * 2] = localSpaceTransform.MultiplyPoint(currentSection.point);
-            vertices[i * 2 + 1] = localSpaceTransform.MultiplyPoint(currentSection.point + (point * height));
+            vertices[i * 2 + 1] = localSpaceTransform.MultiplyPoint(currentSection.point + (upDir * height));
 
             uv[i * 2] = new Vector2(r, 0);
             uv[i * 2 + 1] = new Vector2(r, 1);

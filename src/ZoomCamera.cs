@@ -42,9 +42,9 @@ public class ZoomCamera : MonoBehaviour {
 	
 		// Lerp by cameraSpeed times deltaTime closes part of the gap per frame, e.g. 5 times 0.02
 		// moves a tenth of the way.
-		Vector3 vec = transform.forward * -distance + groundPos;
+		Vector3 targetPos = transform.forward * -distance + groundPos;
 		
-		transform.position = Vector3.Lerp(transform.position,vec,cameraSpeed * Time.deltaTime);
+		transform.position = Vector3.Lerp(transform.position,targetPos,cameraSpeed * Time.deltaTime);
 	}
 
 	

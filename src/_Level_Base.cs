@@ -28,12 +28,12 @@ public class _Level_Base : MonoBehaviour {
 	}
 	
 	public Vector3 OrderPos(){
-		Vector3 back = enemyCreatePos[order].position;
+		Vector3 pos = enemyCreatePos[order].position;
 		order = order + 1;
 		// Wraps to the start: with three points, calls return indices 0, 1, 2, 0.
 		if(order >= enemyCreatePos.Count){
 			order = 0;
 		}
-		return back;
+		return pos;
 	}
 }
