@@ -100,8 +100,7 @@ public class CharacterHUD : MonoBehaviour {
 			grid = followChar.grid;
 			if(isAddName)
 			{
-				GameObject objName = hudCtrl.AddTxtName( grid.gameObject );
-				labName = objName.GetComponentInChildren<UILabel>();
+				labName = hudCtrl.AddTxtName( grid.gameObject ).GetComponentInChildren<UILabel>();
 				labName.text = charName;
 			}
 			if(isAddHUD)
