@@ -950,32 +950,32 @@ public static class GM {
 	public static void LoadPlayerDate ()
 	{
 		//读取普通
-		string hashPlayerData = GetStr (playerDatePrefsName, string.Empty);
+		string encryptedPlayerData = GetStr (playerDatePrefsName, string.Empty);
 		// Reading runs in stages: the main key, then the backup if parsing gives null, then the
 		// backup again if the stored device id differs. SaveNull is the last resort in each stage.
-		string string3D_1 = KMTools.Decrypt (hashPlayerData, password);
+		string strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
 		// A decrypted result of null or the text "null" counts as no save, so a default save is
 		// written and decrypted back.
-		if (string3D_1 == null || string3D_1 == "null") {
+		if (strPlayerData == null || strPlayerData == "null") {
 			Debug.Log ("首次进入游戏");
-			hashPlayerData = SaveNull ();
-			string3D_1 = KMTools.Decrypt (hashPlayerData, password);
+			encryptedPlayerData = SaveNull ();
+			strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
 		}
-		playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
+		playerData = ReadFileTool.JsonToClass<PlayerData> (strPlayerData);
 		
 		// 读取备份
 		if (playerData == null) {
-			hashPlayerData = GetStr (playerDatePrefsBak, string.Empty);
-			string3D_1 = KMTools.Decrypt (hashPlayerData, password);
-			playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
+			encryptedPlayerData = GetStr (playerDatePrefsBak, string.Empty);
+			strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
+			playerData = ReadFileTool.JsonToClass<PlayerData> (strPlayerData);
 			
 			// 备份存储出错
 			if (playerData == null) {
-				hashPlayerData = SaveNull ();
-				string3D_1 = KMTools.Decrypt (hashPlayerData, password);
-				playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
+				encryptedPlayerData = SaveNull ();
+				strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
+				playerData = ReadFileTool.JsonToClass<PlayerData> (strPlayerData);
 			} 
-			PlayerPrefs.SetString (playerDatePrefsName, hashPlayerData);
+			PlayerPrefs.SetString (playerDatePrefsName, encryptedPlayerData);
 		}
 		
 		// 是否设备变了
@@ -983,25 +983,25 @@ public static class GM {
 			Debug.Log ("设备名不同");
 			Debug.Log (SystemInfo.deviceUniqueIdentifier);
 			Debug.Log (playerData.device);
-			hashPlayerData = GetStr (playerDatePrefsBak, string.Empty);
-			string3D_1 = KMTools.Decrypt (hashPlayerData, password);
-			playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
+			encryptedPlayerData = GetStr (playerDatePrefsBak, string.Empty);
+			strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
+			playerData = ReadFileTool.JsonToClass<PlayerData> (strPlayerData);
 			
 			if (playerData == null) {
-				hashPlayerData = SaveNull ();
-				string3D_1 = KMTools.Decrypt (hashPlayerData, password);
-				playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
+				encryptedPlayerData = SaveNull ();
+				strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
+				playerData = ReadFileTool.JsonToClass<PlayerData> (strPlayerData);
 			} else {
 			
 			}
 		}
 		
 		//最后在读一遍，免得上面的操作有什么差池
-		hashPlayerData = GetStr (playerDatePrefsName, string.Empty);
+		encryptedPlayerData = GetStr (playerDatePrefsName, string.Empty);
 		// Whatever the stages above chose, playerData ends as the main key's content; SaveNull and
 		// the backup read are the steps above that write that key.
-		string3D_1 = KMTools.Decrypt (hashPlayerData, password);
-		playerData = ReadFileTool.JsonToClass<PlayerData> (string3D_1);
+		strPlayerData = KMTools.Decrypt (encryptedPlayerData, password);
+		playerData = ReadFileTool.JsonToClass<PlayerData> (strPlayerData);
 		
 		// Rebuilds the six equipment caches from the saved keys and levels; an empty key leaves
 		// the cache null. FindEquipStat needs LoadJsonData to have run.
@@ -1096,9 +1096,9 @@ public static class GM {
 		playerData.playerCopper = 100;
 		playerData.playerGold = 50;
 		string strPlayerData = JsonWriter.Serialize (playerData);
-		string _savestr = KMTools.Encrypt (strPlayerData, password);
-		PlayerPrefs.SetString (playerDatePrefsName, _savestr);
-		return _savestr;
+		string encryptedPlayerData = KMTools.Encrypt (strPlayerData, password);
+		PlayerPrefs.SetString (playerDatePrefsName, encryptedPlayerData);
+		return encryptedPlayerData;
 	}
 	
 	/// <summary>
@@ -1140,9 +1140,8 @@ public static class GM {
 	/// </summary>
 	public static void SaveBattleData ()
 	{
-		string strPlayerData = JsonWriter.Serialize (gameData);
-		string _savestr = KMTools.Encrypt (strPlayerData, password);
-		PlayerPrefs.SetString (keyBattleData, _savestr);
+		string strGameData = JsonWriter.Serialize (gameData);
+		PlayerPrefs.SetString (keyBattleData, KMTools.Encrypt (strGameData, password));
 	}
 	
 	public static void LoadBattleData ()
@@ -1150,10 +1149,10 @@ public static class GM {
 		// Starts from an empty GameSceneData and replaces it only when a value is stored; the
 		// default "null" marks absence.
 		gameData = new GameSceneData ();
-		string _str = GetStr (keyBattleData, "null");
-		if (_str != "null") {
-			string string3D_1 = KMTools.Decrypt (_str, password);
-			gameData = ReadFileTool.JsonToClass<GameSceneData> (string3D_1);
+		string encryptedGameData = GetStr (keyBattleData, "null");
+		if (encryptedGameData != "null") {
+			string strGameData = KMTools.Decrypt (encryptedGameData, password);
+			gameData = ReadFileTool.JsonToClass<GameSceneData> (strGameData);
 		}
 		
 	}
