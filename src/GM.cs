@@ -151,13 +151,12 @@ public static class GM {
 	/// </summary>
 	public static StatChar FindStatCharByLevel (int lv)
 	{
-		StatChar statChar = null;
 		for (int i = 0; i < allStatChars.Length; i++) {
 			if (lv == allStatChars [i].level) {
 				return allStatChars [i].Copy ();
 			}
 		}
-		return statChar;
+		return null;
 	}
 	
 	// 塔属性
@@ -567,13 +566,12 @@ public static class GM {
 	{
 		// Returns the first slot whose key is null or empty, or -1 when all 16 are full; check for
 		// -1 before passing the index to AddPropInSlot.
-		int result = -1;
 		for (int i = 0; i < playerData.bagProps.Length; i++) {
 			if (string.IsNullOrEmpty (playerData.bagProps [i])) {
 				return i;
 			}
 		}
-		return result;
+		return -1;
 	}
 	
 	/// <summary>
