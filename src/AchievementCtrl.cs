@@ -102,14 +102,14 @@ public class AchievementCtrl : MonoBehaviour
 	/// </summary>
 	public static void SaveAchievement(){
 		string encryptStr;
-		string playerTmp = JsonFx.Json.JsonWriter.Serialize(curAch);
-		encryptStr = KMTools.Encrypt(playerTmp,password);
+		string playerJson = JsonFx.Json.JsonWriter.Serialize(curAch);
+		encryptStr = KMTools.Encrypt(playerJson,password);
 		
 		PlayerPrefs.SetString(playerDatePrefsName,encryptStr);
 		
 		
-		string doneTmp = JsonFx.Json.JsonWriter.Serialize(doneAch);		
-		encryptStr = KMTools.Encrypt(doneTmp,password);
+		string doneJson = JsonFx.Json.JsonWriter.Serialize(doneAch);		
+		encryptStr = KMTools.Encrypt(doneJson,password);
 		
 		PlayerPrefs.SetString(doneDatePrefsName,encryptStr);
 
@@ -147,8 +147,8 @@ public class AchievementCtrl : MonoBehaviour
 					doneAch.isGot[i] = 0;
 				}
 				
-				string tmp = JsonFx.Json.JsonWriter.Serialize(doneAch);							
-				encryptStr = KMTools.Encrypt(tmp,password);
+				string json = JsonFx.Json.JsonWriter.Serialize(doneAch);							
+				encryptStr = KMTools.Encrypt(json,password);
 				
 				PlayerPrefs.SetString(doneDatePrefsName,encryptStr);
 				
@@ -206,15 +206,15 @@ public class AchievementCtrl : MonoBehaviour
 			doneAch.isGot[i] = 0;
 		}
 		
-		string tmp = JsonFx.Json.JsonWriter.Serialize(doneAch);							
-		string encryptStr = KMTools.Encrypt(tmp,password);
+		string json = JsonFx.Json.JsonWriter.Serialize(doneAch);							
+		string encryptStr = KMTools.Encrypt(json,password);
 		
 		PlayerPrefs.SetString(doneDatePrefsName,encryptStr);
 		
 		curAch = new AchievementParam();
 		
-		tmp = JsonFx.Json.JsonWriter.Serialize(curAch);		
-		encryptStr = KMTools.Encrypt(tmp,password);
+		json = JsonFx.Json.JsonWriter.Serialize(curAch);		
+		encryptStr = KMTools.Encrypt(json,password);
 		
 		PlayerPrefs.SetString(playerDatePrefsName,encryptStr);
 		
