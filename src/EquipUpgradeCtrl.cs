@@ -45,42 +45,42 @@ public class EquipUpgradeCtrl : MonoBehaviour {
 	{
 		get
 		{
-			int tmp = 100;
+			int rate = 100;
 			switch(PropsCtrl.self.currentSlot.props.stat.level)
 			{
 			case 1:
-				tmp = 100;
+				rate = 100;
 				break;
 			case 2:
-				tmp = 95;
+				rate = 95;
 				break;
 			case 3:
-				tmp = 90;
+				rate = 90;
 				break;
 			case 4:
-				tmp = 80;
+				rate = 80;
 				break;
 			case 5:
-				tmp = 70;
+				rate = 70;
 				break;
 			case 6:
-				tmp = 60;
+				rate = 60;
 				break;
 			case 7:
-				tmp = 50;
+				rate = 50;
 				break;
 			case 8:
-				tmp = 40;
+				rate = 40;
 				break;
 			case 9:
-				tmp = 30;
+				rate = 30;
 				break;
 			case 10:
-				tmp = 0;
+				rate = 0;
 				break;
 			}
 
-			return tmp;
+			return rate;
 		}
 	}
 
@@ -227,10 +227,10 @@ public class EquipUpgradeCtrl : MonoBehaviour {
 		labGoldUpgrade.text = prop.upgradeCostByGlod.ToString();
 
 		// clear table
-		foreach(Transform go in tblStat.transform)
+		foreach(Transform child in tblStat.transform)
 		{
-			go.gameObject.SetActive(false);
-			Destroy(go.gameObject);
+			child.gameObject.SetActive(false);
+			Destroy(child.gameObject);
 		}
 
 		StatEquip nextStat = GM.FindEquipStat(prop.strKey, prop.level+1);
