@@ -19,27 +19,27 @@ public class BGMusic : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int temp = GM.GetStatLevel().levelIndex;
+        int levelIndex = GM.GetStatLevel().levelIndex;
         
          // The index is grouped in steps of five: below 6 plays clip 01, 6 to 10 plays clip 02,
          // and so on, with 26 and above playing clip 06. Level 12, for example, plays bgMusic03.
-         if (temp < 6)
+         if (levelIndex < 6)
         {
             PlayAudio(bgMusic01);
         }
-        else if (temp < 11)
+        else if (levelIndex < 11)
         {
             PlayAudio(bgMusic02);
         }
-            else if (temp < 16)
+            else if (levelIndex < 16)
         {
             PlayAudio(bgMusic03);
         }
-            else if (temp < 21)
+            else if (levelIndex < 21)
         {
             PlayAudio(bgMusic04);
         }
-            else if (temp < 26)
+            else if (levelIndex < 26)
         {
             PlayAudio(bgMusic05);
         }
