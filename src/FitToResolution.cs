@@ -30,12 +30,12 @@ public class FitToResolution : MonoBehaviour
 			return;
 		}
 
-		Vector4 temp = new Vector4(0,0,0,0);
+		Vector4 clipRange = new Vector4(0,0,0,0);
 		for(int i=0;i<panels.Length;i++)
 		{
-			temp = panels[i].clipRange;
-			temp.z = FloatChangedWidth(temp.z);
-			panels[i].clipRange = temp;
+			clipRange = panels[i].clipRange;
+			clipRange.z = FloatChangedWidth(clipRange.z);
+			panels[i].clipRange = clipRange;
 		}
 		
 		for(int i=0;i<labels.Length;i++)
