@@ -29,7 +29,7 @@ public class KMUITools : MonoBehaviour {
 	
 	public void ShowMessageBox(string title,string body,string ok,KMUIMessageBox.Callback callback)
 	{
-		GameObject msgbox = KMTools.AddGameObj(uiParentObj,msgBoxPrefab,true)as GameObject;
+		GameObject msgbox = KMTools.AddGameObj(uiParentObj,msgBoxPrefab,true);
 		// Keeps x and y but sets z to -500, separating the box in depth from the rest of the UI.
 		msgbox.transform.localPosition = new Vector3(msgbox.transform.localPosition.x,msgbox.transform.localPosition.y,-500);
         KMUIMessageBox messageBox = msgbox.GetComponent<KMUIMessageBox>();
@@ -44,7 +44,7 @@ public class KMUITools : MonoBehaviour {
 	
 	public void ShowMessageBox(string title,string body,string yes,string no,KMUIMessageBox.Callback callback)
 	{
-		GameObject msgbox = KMTools.AddGameObj(uiParentObj,msgBoxPrefab,true)as GameObject;
+		GameObject msgbox = KMTools.AddGameObj(uiParentObj,msgBoxPrefab,true);
 		msgbox.transform.localPosition = new Vector3(msgbox.transform.localPosition.x,msgbox.transform.localPosition.y,-500);
         KMUIMessageBox messageBox = msgbox.GetComponent<KMUIMessageBox>();
         if (messageBox != null)
