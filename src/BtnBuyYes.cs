@@ -41,8 +41,8 @@ public class BtnBuyYes : MonoBehaviour {
 			GM.BuyProp(slot.props.stat);
 			// Items carrying an Equip component become equipment at their stat level; anything
 			// else becomes goods by key.
-			Equip needEquipped = slot.props.GetComponent<Equip>();
-			if(needEquipped != null){
+			Equip equip = slot.props.GetComponent<Equip>();
+			if(equip != null){
 				EquipCtrl.self.CreateEquip(emptySlot,slot.props.stat.strKey,slot.props.stat.level);
 			}else{
 				PropsCtrl.self.CreateGoods(emptySlot,slot.props.stat.strKey);
