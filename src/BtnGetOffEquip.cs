@@ -5,11 +5,11 @@ using UnityEngine;
 
 public class BtnGetOffEquip : MonoBehaviour {
 	void OnClick(){
-		PropsCtrl props = PropsCtrl.self;
+		PropsCtrl ctrl = PropsCtrl.self;
 		
-		PropsSlot emptySlot = props.GetEmptyCharSlot();
+		PropsSlot emptySlot = ctrl.GetEmptyCharSlot();
 		if(emptySlot != null){
-			emptySlot.SendMessage("Drop",props.currentSlot);
+			emptySlot.SendMessage("Drop",ctrl.currentSlot);
 		}else{
 			Debug.Log("背包满");
 		}
