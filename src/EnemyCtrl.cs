@@ -45,12 +45,12 @@ public class EnemyCtrl : MonoBehaviour
         if (prefab != null)
         {
             // Instantiated as a child of this controller.
-            Enemy obj = KMTools.AddChild(gameObject, prefab, true, false);
-            obj.transform.position = pos;
+            Enemy enemy = KMTools.AddChild(gameObject, prefab, true, false);
+            enemy.transform.position = pos;
 
             // Init receives s before StatStrengthen changes it, so the boost reaches this enemy
             // only if Init keeps a reference to s rather than a copy.
-            obj.Init(s, GM.GetStatLevel());
+            enemy.Init(s, GM.GetStatLevel());
 
             if (GM.difficulty == Difficulty.Hard)
             {
@@ -60,7 +60,7 @@ public class EnemyCtrl : MonoBehaviour
                 if (KMTools.OddsByInt(30))
                 {
                     // The duplicate is created before the original is added to enemys.
-                    CopyEnemy(obj, pos);
+                    CopyEnemy(enemy, pos);
                 }
             }
             else if (GM.difficulty == Difficulty.Normal)
@@ -68,11 +68,11 @@ public class EnemyCtrl : MonoBehaviour
                 StatStrengthen(s);
                 if (KMTools.OddsByInt(60))
                 {
-                    CopyEnemy(obj, pos);
+                    CopyEnemy(enemy, pos);
                 }
             }
-            enemys.Add(obj);
-            return obj;
+            enemys.Add(enemy);
+            return enemy;
         }
         // Unknown key spawns nothing and returns null.
         return null;
@@ -100,11 +100,10 @@ public class EnemyCtrl : MonoBehaviour
 
         if (prefab != null)
         {
-            // A null result from the as-cast would throw on the next line.
-            Boss obj = KMTools.AddChild(gameObject, prefab, true, false) as Boss;
-            obj.transform.position = pos;
+            Boss boss = KMTools.AddChild(gameObject, prefab, true, false);
+            boss.transform.position = pos;
 
-            obj.Init(s);
+            boss.Init(s);
             if (GM.difficulty == Difficulty.Hard)
             {
 
@@ -114,8 +113,8 @@ public class EnemyCtrl : MonoBehaviour
             {
                 StatStrengthen(s);
             }
-            enemys.Add(obj);
-            return obj;
+            enemys.Add(boss);
+            return boss;
         }
 
         // Unknown key spawns nothing and returns null.
@@ -162,17 +161,17 @@ public class EnemyCtrl : MonoBehaviour
     /// </summary>
     protected virtual void CopyEnemy(Enemy baseEnemy, Vector3 pos)
     {
-        Enemy obj = KMTools.AddChild(gameObject, baseEnemy, true, false);
+        Enemy copy = KMTools.AddChild(gameObject, baseEnemy, true, false);
 
         // Stat copy so the duplicate's numbers change independently of the original.
         StatEnemy s = baseEnemy.stat.Copy();
 
-        obj.Init(s, GM.GetStatLevel());
+        copy.Init(s, GM.GetStatLevel());
 
         StatStrengthen(s);
 
-        obj.transform.position = pos;
-        enemys.Add(obj);
+        copy.transform.position = pos;
+        enemys.Add(copy);
 
         GUICtrl.self.enemyAmount++;
     }
