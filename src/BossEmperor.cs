@@ -39,9 +39,9 @@ public class BossEmperor : Boss
                 //幻影火球因为体积较大,添加攻击提示
                 for (int i = 0; i < firePoints01.Count; i++)
                 {
-                    GameObject ass = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, firePoints01[i].position, Quaternion.identity);
-                    ass.transform.parent = ProjectileCtrl.self;
-                    Destroy(ass, 2f);
+                    GameObject tip = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, firePoints01[i].position, Quaternion.identity);
+                    tip.transform.parent = ProjectileCtrl.self;
+                    Destroy(tip, 2f);
                     // One shot is scheduled per fire point, each 0.15 seconds after the last; with
                     // 4 points the last fires 0.45 seconds after the first.
                     Invoke("CreateFire01", InvokeAttackTime(atkTime01) + i * 0.15f);
@@ -63,9 +63,9 @@ public class BossEmperor : Boss
                 ATKAnim("attack03", 0.2f);
                 foreach (Transform t in firePoint)
                 {
-                    GameObject ass = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, t.position, Quaternion.identity);
-                    ass.transform.parent = ProjectileCtrl.self;
-                    Destroy(ass, 2f);
+                    GameObject tip = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, t.position, Quaternion.identity);
+                    tip.transform.parent = ProjectileCtrl.self;
+                    Destroy(tip, 2f);
                 }
                 Invoke("CreateFire03", InvokeAttackTime(atkTime03)); 
                 break;

@@ -56,9 +56,9 @@ public class BossMaster : Boss
                 //生成攻击提示
                 foreach (Transform fp in firePointsByAttack03)
                 {
-                    GameObject ass = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, fp.position, Quaternion.identity);
-                    ass.transform.parent = ProjectileCtrl.self;
-                    Destroy(ass, 5f);
+                    GameObject tip = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, fp.position, Quaternion.identity);
+                    tip.transform.parent = ProjectileCtrl.self;
+                    Destroy(tip, 5f);
                 }
                 ATKAnim("attack03", 0.2f);
                 // Rain attacks give their warnings 2 or 1 seconds before the shots, while the
@@ -72,9 +72,9 @@ public class BossMaster : Boss
                 //生成攻击提示
                 foreach (Transform fp in firePointsByAttack04)
                 {
-                    GameObject ass = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, fp.position, Quaternion.identity);
-                    ass.transform.parent = ProjectileCtrl.self;
-                    Destroy(ass, 5f);
+                    GameObject tip = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, fp.position, Quaternion.identity);
+                    tip.transform.parent = ProjectileCtrl.self;
+                    Destroy(tip, 5f);
                 }
                 Invoke("CreateFire03", InvokeAttackTime(1f));
                 break;

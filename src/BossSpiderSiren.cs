@@ -33,9 +33,9 @@ public class BossSpiderSiren : Boss
                 //生成攻击提示
                 foreach (Transform t in firePointsByAttack01)
                 {
-                    GameObject ass = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, t.position, Quaternion.identity);
-                    ass.transform.parent = ProjectileCtrl.self;
-                    Destroy(ass, 5f);
+                    GameObject tip = (GameObject)Instantiate(AssBossATKTip.self.assBossAttackPointPre, t.position, Quaternion.identity);
+                    tip.transform.parent = ProjectileCtrl.self;
+                    Destroy(tip, 5f);
                 }
                 //实际攻击等待
                 Invoke("CreateFire01", 1.26f);
