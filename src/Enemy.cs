@@ -280,9 +280,9 @@ public class Enemy : LifeBody {
 		force -= baseStat.force;
 		Vector3 dir = pos - transform.position;
 		dir.y = 0;
-		float temp = force / 5f;
-		if (temp > 0)
-			rigidbody.velocity -= temp * dir;
+		float push = force / 5f;
+		if (push > 0)
+			rigidbody.velocity -= push * dir;
 	}
 
 	/// <summary>

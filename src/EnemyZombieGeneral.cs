@@ -42,11 +42,11 @@ public class EnemyZombieGeneral : EnemyRanged
     public override Projectile AddProjectile(GameObject posGO)
     {
         // Created now and reparented under the projectile controller.
-        Projectile obj = KMTools.AddChild(posGO, projectilePre, true, true, false);
-        obj.transform.parent = ProjectileCtrl.self;
+        Projectile pro = KMTools.AddChild(posGO, projectilePre, true, true, false);
+        pro.transform.parent = ProjectileCtrl.self;
 
         Invoke("InitProjectile", waitTimeAttack);
-        return obj;
+        return pro;
     }
 
     /// <summary>

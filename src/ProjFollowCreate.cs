@@ -30,19 +30,19 @@ public class ProjFollowCreate : ProjectileEnemy
             return;
         }
 
-        Projectile obj = KMTools.AddChild(gameObject, projPre, true, true, false);
-        obj.transform.parent = ProjectileCtrl.self;
-        obj.Init(parent, target);
+        Projectile pro = KMTools.AddChild(gameObject, projPre, true, true, false);
+        pro.transform.parent = ProjectileCtrl.self;
+        pro.Init(parent, target);
     }
 
     protected override void Move()
     {
         if (target != null)
         {
-            Vector3 temp = target.transform.position;
+            Vector3 targetPos = target.transform.position;
             // Matches its own height so it moves level.
-            temp.y = transform.position.y;
-            transform.LookAt(temp);
+            targetPos.y = transform.position.y;
+            transform.LookAt(targetPos);
             transform.position += transform.forward * speed * Time.deltaTime;
         }
         else

@@ -85,9 +85,9 @@ public abstract class Projectile : MonoBehaviour {
 
 	protected virtual void SendMessageToTarget() {
 		if (target != null) {
-			Enemy tempEnemy = target.GetComponent<Enemy>();
+			Enemy enemy = target.GetComponent<Enemy>();
 			if (baseStat.force > 0)
-				tempEnemy.AddForce(transform.position, baseStat.force);
+				enemy.AddForce(transform.position, baseStat.force);
 			target.UnderAttackByPro(this);
 		}
 		Destroy(gameObject);
@@ -103,10 +103,10 @@ public abstract class Projectile : MonoBehaviour {
 	}
 
 	protected virtual void AddHitEffect(GameObject effect, Vector3 pos, float delTime = 1.0f) {
-		GameObject tempGO = KMTools.AddGameObj (ProjectileCtrl.self.gameObject, effect, false, false);
-		tempGO.transform.position = pos;
-		tempGO.transform.parent = EffectCtrl.self;
-		Destroy(tempGO, delTime);
+		GameObject effectGO = KMTools.AddGameObj (ProjectileCtrl.self.gameObject, effect, false, false);
+		effectGO.transform.position = pos;
+		effectGO.transform.parent = EffectCtrl.self;
+		Destroy(effectGO, delTime);
 	}
 
 	#endregion

@@ -49,9 +49,9 @@ public class ProjectileFog : ProjectileEnemy {
 				{
 					target.gameObject.GetComponent<AttributePoison>().Append(10f, parent.baseStat.ATK / 10, parent.baseStat.DEF / 10);
 				}
-				Enemy tempEnemy = target.GetComponent<Enemy>();
-				if (tempEnemy != null && baseStat.force > 0)
-					tempEnemy.AddForce(transform.position, baseStat.force);
+				Enemy enemy = target.GetComponent<Enemy>();
+				if (enemy != null && baseStat.force > 0)
+					enemy.AddForce(transform.position, baseStat.force);
 				
 				target.UnderAttackByPro(this);
 			}

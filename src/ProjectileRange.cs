@@ -34,9 +34,9 @@ public class ProjectileRange : Projectile {
 
 		if (target != null) {
 			atkTargets.Add(target);
-			Enemy tempEnemy = target.GetComponent<Enemy>();
-			if (tempEnemy != null && baseStat.force > 0)
-				tempEnemy.AddForce(transform.position, baseStat.force);
+			Enemy enemy = target.GetComponent<Enemy>();
+			if (enemy != null && baseStat.force > 0)
+				enemy.AddForce(transform.position, baseStat.force);
 			target.UnderAttackByPro(this);
 		}
 	}
