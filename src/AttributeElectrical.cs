@@ -5,19 +5,19 @@ using UnityEngine;
 public class AttributeElectrical:Attribute {
 	
 	float moveSpeed ;
-	float createOdds; 
+	float createInterval; 
 	
-	public void Init(float lifeTime ,int ATK,float createOdds,float moveSpeed)
+	public void Init(float lifeTime ,int ATK,float createInterval,float moveSpeed)
 	{
 		if(target!=null)
 		{
 			this.lifeTime = lifeTime;
 			this.ATK = ATK;
 			this.moveSpeed = moveSpeed;
-			this.createOdds = createOdds;
+			this.createInterval = createInterval;
 			isInit = true;
-			// The first spark burst fires at once; later bursts repeat every createOdds seconds.
-			InvokeRepeating("UnderAttack",createOdds,createOdds);
+			// The first spark burst fires at once; later bursts repeat every createInterval seconds.
+			InvokeRepeating("UnderAttack",createInterval,createInterval);
 			UnderAttack();
 		}
 		else
@@ -33,8 +33,7 @@ public class AttributeElectrical:Attribute {
 	
 	public override void UnderAttack()
 	{
-		GameObject temp = AttributeAssets.self.AddStateEffect(gameObject,GetAttributeType());
-		SmallElectric[] electrics=temp.GetComponentsInChildren<SmallElectric>();
+		SmallElectric[] electrics=AttributeAssets.self.AddStateEffect(gameObject,GetAttributeType()).GetComponentsInChildren<SmallElectric>();
 		for(int i=0;i<electrics.Length;i++)
 		{
 			// Each spark deals a quarter of ATK in integer division (ATK 10 gives 2) and lives for
@@ -52,17 +51,17 @@ public class AttributeElectrical:Attribute {
 	/// Keeps the strongest values: the higher ATK, the shorter interval and the longer lifetime.
 	/// moveSpeed is left unchanged.
 	/// </summary>
-	public void Append(float lifeTime ,int ATK ,float createOdds,float moveSpeed)
+	public void Append(float lifeTime ,int ATK ,float createInterval,float moveSpeed)
 	{
 		if( this.ATK  < ATK)
 		{
 			this.ATK = ATK ;
 		}
-		if( this.createOdds  > createOdds)
+		if( this.createInterval  > createInterval)
 		{
-			this.createOdds = createOdds ;
+			this.createInterval = createInterval ;
 			CancelInvoke("UnderAttack");
-			InvokeRepeating("UnderAttack",createOdds,createOdds);
+			InvokeRepeating("UnderAttack",createInterval,createInterval);
 		}
 		if( this.lifeTime  < lifeTime)
 		{
