@@ -14,7 +14,7 @@ public class Tower : LifeBody
     protected float startTime;
     private TowerCtrl mCtrl;
     public StatTower stat = new StatTower();
-    private Renderer[] sprite;
+    private Renderer[] renderers;
     public AudioClip soundATK;
 
     protected TowerCtrl ctrl
@@ -33,11 +33,11 @@ public class Tower : LifeBody
     {
         get
         {
-            if (sprite == null)
+            if (renderers == null)
             {
-                sprite = gameObject.GetComponentsInChildren<Renderer>();
+                renderers = gameObject.GetComponentsInChildren<Renderer>();
             }
-            return sprite;
+            return renderers;
         }
     }
 

@@ -44,14 +44,14 @@ public class Tower0005 : Tower
 				ene.UnderAttackByBody(this);
 				// The first hit adds the rend-armour effect with half of ATK; a later hit while it
 				// is active only extends its time and keeps the first strength.
-				AttributeRendArmor rand = ene.gameObject.GetComponent<AttributeRendArmor>();
-				if(rand == null)
+				AttributeRendArmor rendArmor = ene.gameObject.GetComponent<AttributeRendArmor>();
+				if(rendArmor == null)
 				{
 					ene.gameObject.AddComponent<AttributeRendArmor>().Init(stat.statTime,ParamRendArmor());
 				}
 				else
 				{
-					rand.Append(stat.statTime);
+					rendArmor.Append(stat.statTime);
 				}
 			}
 

@@ -88,7 +88,7 @@ public class Tower0006 : Tower
 		// reaching this tower during the delay.
 		this.enabled = false;
 		ctrl.towersInScene.Remove(this);
-		Destroy(base.gameObject,deathTime);
+		Destroy(gameObject,deathTime);
 	}
 #endregion
 }

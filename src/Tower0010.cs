@@ -21,7 +21,7 @@ public class Tower0010 : Tower
 		{
 			// DontRequireReceiver lets loot colliders without the handler be skipped without an
 			// error.
-			col.SendMessage("LootCollectEvent",base.gameObject,SendMessageOptions.DontRequireReceiver);
+			col.SendMessage("LootCollectEvent",gameObject,SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	
