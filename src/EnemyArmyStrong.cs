@@ -16,7 +16,6 @@ public class EnemyArmyStrong : Enemy
             return stat.moveSpeed + 0.8f;
         }
     }
-    public EnemyArmyStrong() { }
     protected override void Init()
     {
         base.Init();

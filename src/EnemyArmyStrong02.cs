@@ -12,7 +12,6 @@ public class EnemyArmyStrong02 : EnemyArmyStrong
             return stat.moveSpeed + 1.0f;
         }
     }
-    public EnemyArmyStrong02() { }
     protected override void Init()
     {
         // Runs after the parent boost, so HP gains about 30% twice, compounded.

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class EnemyBaguaTreeMonster : EnemyTreeMonster
 {
-    public EnemyBaguaTreeMonster(){}
     protected override void Init()
     {
         base.Init();

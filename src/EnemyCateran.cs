@@ -9,8 +9,6 @@ public class EnemyCateran : Enemy
     public float headAttackWaitTime = 1.0f;
     public float swordAttackWaitTime = 0.6f;
 
-    public EnemyCateran() { }
-
     protected override void Attack(float waitTimeMultiple = 2)
     {
 

@@ -8,7 +8,6 @@ public class EnemyCateranThin : Enemy
     protected float attackWaitTime01 = 0.75f;
     protected float attackWaitTime02 = 0.75f;
 
-    public EnemyCateranThin() { }
     protected override void Attack(float waitTimeMultiple = 2)
     {
 

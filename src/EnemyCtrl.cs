@@ -16,8 +16,6 @@ public class EnemyCtrl : MonoBehaviour
 
     public List<Enemy> enemys = new List<Enemy>();
 
-    public EnemyCtrl() { }
-
     void Awake()
     {
         // Static instance reached through EnemyCtrl.self by other scripts.

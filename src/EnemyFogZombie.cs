@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class EnemyFogZombie : EnemyRanged
 {
-    public EnemyFogZombie() { }
-
     protected override void Attack(float waitTimeMultiple = 1)
     {
         // Drops a projectile left over from an earlier attack before starting a new one.

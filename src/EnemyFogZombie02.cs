@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class EnemyFogZombie02 : EnemyFogZombie
 {
-    public EnemyFogZombie02() { }
     protected override void Init()
     {
         base.Init();

@@ -7,7 +7,6 @@ public class EnemyGiantSpider : Enemy
 {
     protected float attackWaitTime01 = 0.33f;
     protected float attackWaitTime02 = 0.4f;
-    public EnemyGiantSpider() { }
 
     protected override void Init()
     {

@@ -7,7 +7,6 @@ public class EnemyHUD : CharacterHUD
 {
     private float timeParam;
 
-    public EnemyHUD() { }
     public override void InitHUD()
     {
         // Without a HUD root or controller the component removes itself.

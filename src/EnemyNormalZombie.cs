@@ -6,5 +6,4 @@ using UnityEngine;
 public class EnemyNormalZombie : Enemy
 {
 
-    public EnemyNormalZombie() { }
 }

@@ -6,8 +6,6 @@ using UnityEngine;
 public class EnemyNormalZombie02 : Enemy
 {
 
-    public EnemyNormalZombie02() { }
-
     protected override void Init()
     {
         base.Init();

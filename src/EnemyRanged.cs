@@ -7,7 +7,6 @@ public class EnemyRanged : Enemy
 {
     protected Projectile projectile;
     public float waitTimeAttack = 0.5f;
-    public EnemyRanged() { }
 
     protected override void Attack(float waitTimeMultiple = 1)
     {

@@ -7,7 +7,6 @@ public class EnemyTreeMonster : Enemy
 {
     protected float attackTime01 = 0.2f;
     protected float attackTime02 = 0.5f;
-    public EnemyTreeMonster() { }
 
     protected override void Init()
     {

@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class EnemyWolf : Enemy
 {
-    public EnemyWolf() { }
-
     protected override void MoveToTarget()
     {
         charAnim.RePlaceAnim("run", 0.2f);

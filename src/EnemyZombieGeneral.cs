@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class EnemyZombieGeneral : EnemyRanged
 {
-    public EnemyZombieGeneral() { }
-
     protected override void Attack(float waitTimeMultiple = 1)
     {
         if (soundAttack != null)

@@ -14,7 +14,6 @@ public class EnemyZombieStrong : Enemy
     protected float attackWaitTime04 = 1.0f;
     protected float attackWaitTime05 = 0.6f;
     protected float attackJumpTime = 0.5f;
-    public EnemyZombieStrong() { }
 
     protected override void Init()
     {

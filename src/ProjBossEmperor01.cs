@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class ProjBossEmperor01 : ProjectileEnemy
 {
-    public ProjBossEmperor01() { }
-
     /// <summary>
     /// Empty Update stops the base per-frame movement.
     /// </summary>

@@ -6,8 +6,6 @@ using UnityEngine;
 public class ProjBossMaster : ProjectileEnemy
 {
 
-    public ProjBossMaster() { }
-
     void Update()
     {
     }

@@ -6,8 +6,6 @@ using UnityEngine;
 public class ProjBossSpiderSiren01 : ProjectileEnemy
 {
 
-    public ProjBossSpiderSiren01() { }
-
 
     void Update()
     {

@@ -13,8 +13,6 @@ public class ProjBossSpiderSiren02 : ProjectileEnemy
     /// </summary>
     protected List<LifeBody> targets = new List<LifeBody>();
 
-    public ProjBossSpiderSiren02() { }
-
 
     void Update()
     {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 public class ProjBossSpiderSiren03 : ProjectileEnemy
 {
     protected List<LifeBody> targets = new List<LifeBody>();
-    public ProjBossSpiderSiren03() { }
 
 
 

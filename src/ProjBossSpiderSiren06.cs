@@ -9,8 +9,6 @@ public class ProjBossSpiderSiren06 : ProjectileEnemy
 
     protected float timeInvoke = 0.125f;
 
-    public ProjBossSpiderSiren06() { }
-
 
     void Update()
     {

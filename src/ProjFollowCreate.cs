@@ -7,7 +7,6 @@ public class ProjFollowCreate : ProjectileEnemy
 {
     public Projectile projPre;
     public float timeCreateDis = 1.8f;
-    public ProjFollowCreate() { }
 
     void Update()
     {

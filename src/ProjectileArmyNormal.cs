@@ -6,6 +6,4 @@ using UnityEngine;
 public class ProjectileArmyNormal : ProjectileEnemy
 {
 
-    public ProjectileArmyNormal() { }
-
 }

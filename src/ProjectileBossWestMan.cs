@@ -5,5 +5,4 @@ using UnityEngine;
 /// </summary>
 public class ProjectileBossWestMan : ProjectileEnemy
 {
-    public ProjectileBossWestMan() { }
 }
