@@ -36,30 +36,30 @@ public class LocalAchieveCtrl : MonoBehaviour {
             for (int i = 0; i < achTarget.Length; i++)
             {
                 AchievementParam ach = achTarget[i];
-                UIAchievement game = KMTools.AddChild<UIAchievement>(tblAchievement.gameObject, achPre);
-                game.Init(ach);
+                UIAchievement row = KMTools.AddChild<UIAchievement>(tblAchievement.gameObject, achPre);
+                row.Init(ach);
 
                 if (ach.copper > 0)
                 {
-                    game.AddAward(grpCopperPre, ach.copper);
+                    row.AddAward(grpCopperPre, ach.copper);
                 }
 
                 if (ach.gold > 0)
                 {
-                    game.AddAward(grpGoldPre, ach.gold);
+                    row.AddAward(grpGoldPre, ach.gold);
                 }
 
                 if (ach.EXP > 0)
                 {
-                    game.AddAward(grpEXPPre, ach.EXP);
+                    row.AddAward(grpEXPPre, ach.EXP);
                 }
 
-                game.ChangeDesc(ach.desc);
+                row.ChangeDesc(ach.desc);
 
                 // isDone and isGot are indexed by the same i as the target array, so both must be
                 // at least as long as it.
-                game.RefreshButton(AchievementCtrl.GetAchState.isDone[i], AchievementCtrl.GetAchState.isGot[i]);
-                achsList.Add(game);
+                row.RefreshButton(AchievementCtrl.GetAchState.isDone[i], AchievementCtrl.GetAchState.isGot[i]);
+                achsList.Add(row);
             }
 
         }
