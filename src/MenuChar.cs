@@ -117,28 +117,28 @@ public class MenuChar : MonoBehaviour
     /// </summary>
     public GameObject FindWeaponByName(string name)
     {
-        GameObject game = null;
+        GameObject weapon = null;
         for (int i = 0; i < weaponsPre.Length; i++)
         {
             if (weaponsPre[i].name == name)
             {
-                game = weaponsPre[i];
+                weapon = weaponsPre[i];
                 break;
             }
         }
-        return game;
+        return weapon;
     }
 
     public void UpdateEquipped()
     {
-        GameObject game = FindWeaponByName(GM.getStrKeyWeapon);
+        GameObject weaponPre = FindWeaponByName(GM.getStrKeyWeapon);
         if (currentWeapon != null)
         {
             Destroy(currentWeapon);
         }
 
-        // game may be null here if the weapon key matches no prefab name.
-        currentWeapon = KMTools.AddGameObj(weaponPos, game);
+        // weaponPre may be null here if the weapon key matches no prefab name.
+        currentWeapon = KMTools.AddGameObj(weaponPos, weaponPre);
     }
 
     public void DisplayCharInfo()
