@@ -165,13 +165,12 @@ public class PropsCtrl : MonoBehaviour {
 	/// Returns the first bag slot without an item in list order, or null when the bag is full.
 	/// </summary>
 	public PropsSlot GetEmptyCharSlot() {
-		PropsSlot tS = null;
 		for(int i = 0;i<allCharSlot.Count;i++) {
 			if(allCharSlot[i].props == null) {
 				return allCharSlot[i];
 			}
 		}
-		return tS;
+		return null;
 	}
 	
 	public PropsSlot GetCharSlotByIndex(int index){
