@@ -237,19 +237,19 @@ public class PropsCtrl : MonoBehaviour {
 	/// isShowCash adds a price: buy panels show gold when the item has a gold price, else copper;
 	/// sell panels always show copper.
 	/// </summary>
-	private void DisplayEquipInfo(Equip e,PropsInfo infoType,bool isShowCash = false) {
+	private void DisplayEquipInfo(Equip e,PropsInfo info,bool isShowCash = false) {
 		StatEquip stat = e.eStat;
 		if(!isShowCash)
-			infoType.Refresh(stat);
+			info.Refresh(stat);
 		else {
-			if(infoType.infoType == PropsInfo.InfoType.buy) {
+			if(info.infoType == PropsInfo.InfoType.buy) {
 				if(stat.price_gold > 0) {
-					infoType.Refresh(stat,buyGoldPre);
+					info.Refresh(stat,buyGoldPre);
 				} else {
-					infoType.Refresh(stat,buyCopperPre);
+					info.Refresh(stat,buyCopperPre);
 				}
 			} else {
-				infoType.Refresh(stat,sellCopperPre);
+				info.Refresh(stat,sellCopperPre);
 			}
 		}
 		// Each stat is shown beside its difference from the gear worn in this type, e.g. ATK 12
@@ -279,7 +279,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.ATK - stat.ATK) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoATKPre, statStr);
+			info.AddStatToTable(infoATKPre, statStr);
 		}
 		
 		if(stat.DEF > 0 || equipStat.DEF > 0) {
@@ -291,7 +291,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.DEF - stat.DEF) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoDEFPre,statStr);
+			info.AddStatToTable(infoDEFPre,statStr);
 		}
 		
 		if(stat.HP > 0 || equipStat.HP > 0) {
@@ -303,7 +303,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.HP - stat.HP) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoHPPre,statStr);
+			info.AddStatToTable(infoHPPre,statStr);
 		}
 		
 		if(stat.MP > 0 || equipStat.MP > 0) {
@@ -315,7 +315,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.MP - stat.MP) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoMPPre,statStr);
+			info.AddStatToTable(infoMPPre,statStr);
 		}
 		
 		if(stat.moveSpeed > 0f || equipStat.moveSpeed > 0f) {
@@ -327,7 +327,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.moveSpeed - stat.moveSpeed) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoMoveSpeedPre,statStr);
+			info.AddStatToTable(infoMoveSpeedPre,statStr);
 		}
 		
 		if(stat.force > 0f || equipStat.force > 0f) {
@@ -339,7 +339,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.force - stat.force) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoForcePre,statStr);
+			info.AddStatToTable(infoForcePre,statStr);
 		}
 
 		if(stat.hitRecover > 0f || equipStat.hitRecover > 0f) {
@@ -351,7 +351,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.hitRecover - stat.hitRecover) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoHitRPre,statStr);
+			info.AddStatToTable(infoHitRPre,statStr);
 		}
 		
 		if(stat.MPRecover > 0f || equipStat.MPRecover > 0f) {
@@ -363,7 +363,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.MPRecover - stat.MPRecover) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoMPRPre,statStr);
+			info.AddStatToTable(infoMPRPre,statStr);
 		}
 	}
 	
