@@ -80,46 +80,46 @@ public class PropsCtrl : MonoBehaviour {
 	/// </summary>
 	private void ShowEquipToPropsSlot(StatEquip s,int index) {
 		PropsSlot targetSlot = GetCharSlotByIndex(index);
-		Equip tItem = KMTools.AddChild<Equip>(targetSlot.gameObject,true);
-		tItem.eStat = s;
-		tItem.Init();
-		targetSlot.props = tItem;
+		Equip item = KMTools.AddChild<Equip>(targetSlot.gameObject,true);
+		item.eStat = s;
+		item.Init();
+		targetSlot.props = item;
 		
 	}
 	
 	private void ShowGoodsToPropsSlot(StatGoods s,int index) {
 		PropsSlot targetSlot = GetCharSlotByIndex(index);
-		Goods tItem = KMTools.AddChild<Goods>(targetSlot.gameObject,true);
-		tItem.gStat = s;
-		tItem.Init();
-		targetSlot.props = tItem;
+		Goods item = KMTools.AddChild<Goods>(targetSlot.gameObject,true);
+		item.gStat = s;
+		item.Init();
+		targetSlot.props = item;
 	}
 	
 	public Goods CreateGoods(PropsSlot slot,string strKey) {
-		Goods tItem = KMTools.AddChild<Goods>(slot.gameObject,true);   
-		tItem.gStat = GM.FindGoodsStat(strKey);
-		tItem.Init();
-		slot.Replace(tItem);
-		return tItem;
+		Goods item = KMTools.AddChild<Goods>(slot.gameObject,true);   
+		item.gStat = GM.FindGoodsStat(strKey);
+		item.Init();
+		slot.Replace(item);
+		return item;
 	}
 	
 	/// <summary>
 	/// Shop items are assigned without Replace, so nothing is saved or equipped.
 	/// </summary>
 	private Goods CreateGoodsIntoShop(ShopSlot slot,string strKey) {
-		Goods tItem = KMTools.AddChild<Goods>(slot.gameObject,true);   
-		tItem.gStat = GM.FindGoodsStat(strKey);
-		tItem.Init();
-		slot.props = tItem;
-		return tItem;
+		Goods item = KMTools.AddChild<Goods>(slot.gameObject,true);   
+		item.gStat = GM.FindGoodsStat(strKey);
+		item.Init();
+		slot.props = item;
+		return item;
 	}
 	
 	private Equip CreateEquipIntoShop(ShopSlot slot,string strKey,int level) {
-		Equip tItem = KMTools.AddChild<Equip>(slot.gameObject,true);   
-		tItem.eStat = GM.FindEquipStat(strKey,level);
-		tItem.Init();
-		slot.props = tItem;
-		return tItem;
+		Equip item = KMTools.AddChild<Equip>(slot.gameObject,true);   
+		item.eStat = GM.FindEquipStat(strKey,level);
+		item.Init();
+		slot.props = item;
+		return item;
 	}
 
 	/// <summary>
