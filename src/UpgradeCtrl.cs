@@ -229,9 +229,9 @@ public class UpgradeCtrl : MonoBehaviour
         SphereCollider sCol = current.AddComponent<SphereCollider>();
         // The trigger collider lets the hero be clicked and spun; these sizes fit the hero model.
         sCol.radius = 1.2f;
-        Vector3 cueVec = sCol.center;
-        cueVec.y = 0.78f;
-        sCol.center = cueVec;
+        Vector3 center = sCol.center;
+        center.y = 0.78f;
+        sCol.center = center;
         sCol.isTrigger = true;
 
         SpinWithMouse sM = current.AddComponent<SpinWithMouse>();
