@@ -32,12 +32,12 @@ public class ValueDetailForChar : MonoBehaviour
         StatChar maxS = GM.FindStatCharByLevel(30);
 
         // HP Max Value Jugement
-        float cutHP = stat.HP - baseS.HP;
+        float bonus = stat.HP - baseS.HP;
         // Only a positive bonus is shown, in the tint colour, e.g. base 200 and total 250 reads
         // "200 +(50)".
-        if (cutHP > 0)
+        if (bonus > 0)
         {
-            txtHP.text = baseS.HP + "[99D1D3] +(" + cutHP + ")";
+            txtHP.text = baseS.HP + "[99D1D3] +(" + bonus + ")";
         }
         else
         {
@@ -48,10 +48,10 @@ public class ValueDetailForChar : MonoBehaviour
         slHP.sliderValue = baseS.HP * 1f / maxS.HP;
 
         // Rest, the same to HP there is the same property.
-        cutHP = stat.MP - baseS.MP;
-        if (cutHP > 0)
+        bonus = stat.MP - baseS.MP;
+        if (bonus > 0)
         {
-            txtMP.text = baseS.MP + "[99D1D3] +(" + cutHP + ")";
+            txtMP.text = baseS.MP + "[99D1D3] +(" + bonus + ")";
         }
         else
         {
@@ -60,10 +60,10 @@ public class ValueDetailForChar : MonoBehaviour
         slMP.sliderValue = baseS.MP * 1f / maxS.MP;
 
         // ATK
-        cutHP = stat.ATK - baseS.ATK;
-        if (cutHP > 0)
+        bonus = stat.ATK - baseS.ATK;
+        if (bonus > 0)
         {
-            txtATK.text = baseS.ATK + "[99D1D3] +(" + cutHP + ")";
+            txtATK.text = baseS.ATK + "[99D1D3] +(" + bonus + ")";
         }
         else
         {
@@ -72,10 +72,10 @@ public class ValueDetailForChar : MonoBehaviour
         slATK.sliderValue = baseS.ATK * 1f / maxS.ATK;
 
         // DEF
-        cutHP = stat.DEF - baseS.DEF;
-        if (cutHP > 0)
+        bonus = stat.DEF - baseS.DEF;
+        if (bonus > 0)
         {
-            txtDEF.text = baseS.DEF + "[99D1D3] +(" + cutHP + ")";
+            txtDEF.text = baseS.DEF + "[99D1D3] +(" + bonus + ")";
         }
         else
         {
@@ -84,10 +84,10 @@ public class ValueDetailForChar : MonoBehaviour
         slDEF.sliderValue = baseS.DEF * 1f / maxS.DEF;
 
         // Force
-        cutHP = stat.force - baseS.force;
-        if (cutHP > 0)
+        bonus = stat.force - baseS.force;
+        if (bonus > 0)
         {
-            txtForce.text = baseS.force + "[99D1D3] +(" + cutHP + ")";
+            txtForce.text = baseS.force + "[99D1D3] +(" + bonus + ")";
         }
         else
         {
@@ -98,10 +98,10 @@ public class ValueDetailForChar : MonoBehaviour
         slForce.sliderValue = baseS.force / maxS.force;
 
         // Hit
-        cutHP = stat.hitRecover - baseS.hitRecover;
-        if (cutHP > 0)
+        bonus = stat.hitRecover - baseS.hitRecover;
+        if (bonus > 0)
         {
-            txtHit.text = baseS.hitRecover + "[99D1D3] +(" + cutHP + ")";
+            txtHit.text = baseS.hitRecover + "[99D1D3] +(" + bonus + ")";
         }
         else
         {
@@ -110,10 +110,10 @@ public class ValueDetailForChar : MonoBehaviour
         slHit.sliderValue = baseS.hitRecover / maxS.hitRecover;
 
         // moveSpeed
-        cutHP = stat.moveSpeed - baseS.moveSpeed;
-        if (cutHP > 0)
+        bonus = stat.moveSpeed - baseS.moveSpeed;
+        if (bonus > 0)
         {
-            txtSpeed.text = KMTools.RoundToDecimal(baseS.moveSpeed, 2) + " m/s" + "[99D1D3] +(" + KMTools.RoundToDecimal(cutHP, 2) + ")";
+            txtSpeed.text = KMTools.RoundToDecimal(baseS.moveSpeed, 2) + " m/s" + "[99D1D3] +(" + KMTools.RoundToDecimal(bonus, 2) + ")";
         }
         else
         {
