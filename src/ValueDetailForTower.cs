@@ -21,29 +21,29 @@ public class ValueDetailForTower : MonoBehaviour {
 	{
 		// Each slider shows this tower's stat as a fraction of the same tower's level-10 stat,
 		// e.g. HP 300 against 600 fills half the bar.
-		StatTower stat = GM.FindTowerStat(s.strKey,10);
+		StatTower maxStat = GM.FindTowerStat(s.strKey,10);
 		
 		txtHP.text = s.HP.ToString();
 		// The 1.0f forces float division so integer stats don't truncate to 0.
-		slHP.sliderValue = s.HP*1.0f/stat.HP;
+		slHP.sliderValue = s.HP*1.0f/maxStat.HP;
 		
 		txtATK.text = s.ATK.ToString();
-		slATK.sliderValue = s.ATK*1.0f/stat.ATK;
+		slATK.sliderValue = s.ATK*1.0f/maxStat.ATK;
 			
 		txtDEF.text = s.DEF.ToString();
-		slDEF.sliderValue = s.DEF*1.0f/stat.DEF;
+		slDEF.sliderValue = s.DEF*1.0f/maxStat.DEF;
 			
 		txtLifeTime.text = s.lifeTime + "s";
-		slLifeTime.sliderValue = s.lifeTime/stat.lifeTime;
+		slLifeTime.sliderValue = s.lifeTime/maxStat.lifeTime;
 		
 		txtForce.text = s.force.ToString();
-		slForce.sliderValue = s.force / stat.force;
+		slForce.sliderValue = s.force / maxStat.force;
 		
 		txtHit.text = s.hitRecover.ToString();
-		slHit.sliderValue = s.hitRecover / stat.hitRecover;
+		slHit.sliderValue = s.hitRecover / maxStat.hitRecover;
 			
 		txtNeedMP.text = s.needMP.ToString();
-		slNeedMP.sliderValue = s.needMP*1.0f/stat.needMP;
+		slNeedMP.sliderValue = s.needMP*1.0f/maxStat.needMP;
 		
 		// Label widths change with the new text, so child tables are told to re-lay out on their
 		// next update.
