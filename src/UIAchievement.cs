@@ -26,8 +26,8 @@ public class UIAchievement : MonoBehaviour {
 	public void AddAward(LabelInGroup pre, int count)
 	{
 			
-		LabelInGroup a = KMTools.AddChild<LabelInGroup>(tblAwards.gameObject,pre);
-		a.labTarget.text = "+" + count;
+		LabelInGroup award = KMTools.AddChild<LabelInGroup>(tblAwards.gameObject,pre);
+		award.labTarget.text = "+" + count;
 		
 			
 		tblAwards.repositionNow = true;

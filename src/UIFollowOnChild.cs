@@ -39,9 +39,9 @@ public class UIFollowOnChild : MonoBehaviour
 		if(t!=null)
 		{
 			///move to child
-			Vector3 a = mDrag.transform.InverseTransformPoint(followObj.transform.position);
-			Vector3 b = panelTrans.InverseTransformPoint(pos);
-			Vector3 offset = a - b;
+			Vector3 childPos = mDrag.transform.InverseTransformPoint(followObj.transform.position);
+			Vector3 centerPos = panelTrans.InverseTransformPoint(pos);
+			Vector3 offset = childPos - centerPos;
 
 			// Zero scale on an axis zeroes its offset, so the spring never moves that way.
 			if(mDrag.scale.x==0f)
