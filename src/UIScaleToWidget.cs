@@ -46,8 +46,7 @@ public class UIScaleToWidget : MonoBehaviour {
             Vector3 bSize = new Vector3(target.relativeSize.x * target.transform.localScale.x, target.relativeSize.y * target.transform.localScale.y, 1);
             // For a label measuring 200 by 30 after scaling, the default padding gives the widget
             // a scale of (220, 40, 1).
-            Vector3 temp = new Vector3(xPadding, yPadding, 0) + bSize;
-            mWidget.transform.localScale = temp;
+            mWidget.transform.localScale = new Vector3(xPadding, yPadding, 0) + bSize;
         }
     }
 }
