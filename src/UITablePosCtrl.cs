@@ -11,7 +11,7 @@ using UnityEngine;
 public class UITablePosCtrl : MonoBehaviour {
 
     private UITable mTable;         // 需要调整的物体
-    private Transform chile;
+    private Transform firstChild;
 	// Use this for initialization
 	void Awake () {
         mTable = GetComponent<UITable>();
@@ -19,11 +19,11 @@ public class UITablePosCtrl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (chile == null)
+        if (firstChild == null)
         {
             foreach (Transform child in transform)
             {
-                chile = child;
+                firstChild = child;
                 break;
             }
         }
@@ -33,15 +33,15 @@ public class UITablePosCtrl : MonoBehaviour {
             return;
         }
 
-        if (chile != null)
+        if (firstChild != null)
         {
             // Only a change in x triggers the copy, and y and z are copied along with it. For
             // example, a child at (30, 12, 0) puts this object at (-30, 12, 0).
-            if (transform.localPosition.x != -chile.localPosition.x)
+            if (transform.localPosition.x != -firstChild.localPosition.x)
             {
-                Vector3 temp = chile.localPosition;
-                temp.x = -temp.x;
-                transform.localPosition = temp;
+                Vector3 pos = firstChild.localPosition;
+                pos.x = -pos.x;
+                transform.localPosition = pos;
             }
         }
 	}
