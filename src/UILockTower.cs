@@ -57,8 +57,7 @@ public class UILockTower : MonoBehaviour
     // Cn: 自动检测该Tower所属Tower键值是否解锁，[若健值对应的是解锁 理解Unlock 反之Lock]
     public void AutoLock()
     {
-        string[] str = GM.unlockTowerStrKey;
-        foreach (var item in str)
+        foreach (var item in GM.unlockTowerStrKey)
         {
             if (!string.IsNullOrEmpty(item) && item == parent.towerStrKey)
             {
