@@ -14,10 +14,10 @@ public class ToolBarController : MonoBehaviour
     {
         if(toolbarRoot != null)
         {
-            foreach (Transform chartTrans in toolbarRoot)
+            foreach (Transform childTrans in toolbarRoot)
             {
                 // Dictionary.Add throws ArgumentException if two children share a name.
-                mToolbarDict.Add(chartTrans.name, chartTrans.gameObject);
+                mToolbarDict.Add(childTrans.name, childTrans.gameObject);
             }
             OnEnable();
         }
