@@ -126,17 +126,17 @@ public class WallCtrl : MonoBehaviour {
 		KMTools.AddGameObj(iapTable.gameObject,freeBtnPrefab,true);
 		iapTable.repositionNow = true;
 
-		GameObject wallBtn = KMTools.AddGameObj(btnWallInCommonParent,btnWallInCommonPrefab,true)as GameObject;
+		GameObject wallBtn = KMTools.AddGameObj(btnWallInCommonParent,btnWallInCommonPrefab,true);
 		if(!(btnWallInCommonPrefab.activeSelf)){
 			KMTools.SetActive(wallBtn,false);
 		}
-		wallBtn = KMTools.AddGameObj(btnWallInIAPParent,btnWallInIAPPrefab,true)as GameObject;
+		wallBtn = KMTools.AddGameObj(btnWallInIAPParent,btnWallInIAPPrefab,true);
 		if(!(btnWallInIAPParent.activeSelf)){
 			KMTools.SetActive(wallBtn,false);
 		}
 		
 		if(wallType == WallType.YouMi){
-			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true)as GameObject;
+			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true);
 		}else{
 			currentButtons = AddTapjoyButtons();
 		}
@@ -151,7 +151,7 @@ public class WallCtrl : MonoBehaviour {
 		// The old set is destroyed before the new one is added under the same parent.
 		Destroy(currentButtons);
 		if(wallType == WallType.YouMi){
-			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true)as GameObject;
+			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true);
 		}else{
 			currentButtons = AddTapjoyButtons();
 		}
@@ -162,7 +162,7 @@ public class WallCtrl : MonoBehaviour {
 	}
 	
 	GameObject AddTapjoyButtons(){
-		return KMTools.AddGameObj(buttonsParent,tapjoyButtonsPrefabAndroid,true)as GameObject;
+		return KMTools.AddGameObj(buttonsParent,tapjoyButtonsPrefabAndroid,true);
 	}
 	
 	/// <summary>
