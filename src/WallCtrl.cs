@@ -52,9 +52,9 @@ public class WallCtrl : MonoBehaviour {
 	}
 	void InitWall(){
 		if(isInit){
-			// currentInt records the type the current buttons were built for, so a language change
+			// currentWallType records the type the current buttons were built for, so a language change
 			// rebuilds them.
-			if(currentInt != (int)wallType){
+			if(currentWallType != (int)wallType){
 				RePlaceButtons();
 			}
 		}else{
@@ -144,7 +144,7 @@ public class WallCtrl : MonoBehaviour {
 		if(!(buttonsParent.activeSelf)){
 			KMTools.SetActive(currentButtons,false);
 		}
-		currentInt = (int)wallType;
+		currentWallType = (int)wallType;
 	}
 	
 	void RePlaceButtons(){
@@ -158,7 +158,7 @@ public class WallCtrl : MonoBehaviour {
 		if(!(buttonsParent.activeSelf)){
 			KMTools.SetActive(currentButtons,false);
 		}
-		currentInt = (int)wallType;
+		currentWallType = (int)wallType;
 	}
 	
 	GameObject AddTapjoyButtons(){
@@ -168,7 +168,7 @@ public class WallCtrl : MonoBehaviour {
 	/// <summary>
 	/// Static, so the recorded type outlives this object and carries across scenes.
 	/// </summary>
-	static int currentInt = 0;
+	static int currentWallType = 0;
 	
 	void BtnRedeemGold(){
 		if(redeemGoldCount > 0){
