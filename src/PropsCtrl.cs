@@ -80,46 +80,46 @@ public class PropsCtrl : MonoBehaviour {
 	/// </summary>
 	private void ShowEquipToPropsSlot(StatEquip s,int index) {
 		PropsSlot targetSlot = GetCharSlotByIndex(index);
-		Equip tItem = KMTools.AddChild<Equip>(targetSlot.gameObject,true);
-		tItem.eStat = s;
-		tItem.Init();
-		targetSlot.props = tItem;
+		Equip item = KMTools.AddChild<Equip>(targetSlot.gameObject,true);
+		item.eStat = s;
+		item.Init();
+		targetSlot.props = item;
 		
 	}
 	
 	private void ShowGoodsToPropsSlot(StatGoods s,int index) {
 		PropsSlot targetSlot = GetCharSlotByIndex(index);
-		Goods tItem = KMTools.AddChild<Goods>(targetSlot.gameObject,true);
-		tItem.gStat = s;
-		tItem.Init();
-		targetSlot.props = tItem;
+		Goods item = KMTools.AddChild<Goods>(targetSlot.gameObject,true);
+		item.gStat = s;
+		item.Init();
+		targetSlot.props = item;
 	}
 	
 	public Goods CreateGoods(PropsSlot slot,string strKey) {
-		Goods tItem = KMTools.AddChild<Goods>(slot.gameObject,true);   
-		tItem.gStat = GM.FindGoodsStat(strKey);
-		tItem.Init();
-		slot.Replace(tItem);
-		return tItem;
+		Goods item = KMTools.AddChild<Goods>(slot.gameObject,true);   
+		item.gStat = GM.FindGoodsStat(strKey);
+		item.Init();
+		slot.Replace(item);
+		return item;
 	}
 	
 	/// <summary>
 	/// Shop items are assigned without Replace, so nothing is saved or equipped.
 	/// </summary>
 	private Goods CreateGoodsIntoShop(ShopSlot slot,string strKey) {
-		Goods tItem = KMTools.AddChild<Goods>(slot.gameObject,true);   
-		tItem.gStat = GM.FindGoodsStat(strKey);
-		tItem.Init();
-		slot.props = tItem;
-		return tItem;
+		Goods item = KMTools.AddChild<Goods>(slot.gameObject,true);   
+		item.gStat = GM.FindGoodsStat(strKey);
+		item.Init();
+		slot.props = item;
+		return item;
 	}
 	
 	private Equip CreateEquipIntoShop(ShopSlot slot,string strKey,int level) {
-		Equip tItem = KMTools.AddChild<Equip>(slot.gameObject,true);   
-		tItem.eStat = GM.FindEquipStat(strKey,level);
-		tItem.Init();
-		slot.props = tItem;
-		return tItem;
+		Equip item = KMTools.AddChild<Equip>(slot.gameObject,true);   
+		item.eStat = GM.FindEquipStat(strKey,level);
+		item.Init();
+		slot.props = item;
+		return item;
 	}
 
 	/// <summary>
@@ -165,13 +165,12 @@ public class PropsCtrl : MonoBehaviour {
 	/// Returns the first bag slot without an item in list order, or null when the bag is full.
 	/// </summary>
 	public PropsSlot GetEmptyCharSlot() {
-		PropsSlot tS = null;
 		for(int i = 0;i<allCharSlot.Count;i++) {
 			if(allCharSlot[i].props == null) {
 				return allCharSlot[i];
 			}
 		}
-		return tS;
+		return null;
 	}
 	
 	public PropsSlot GetCharSlotByIndex(int index){
@@ -238,19 +237,19 @@ public class PropsCtrl : MonoBehaviour {
 	/// isShowCash adds a price: buy panels show gold when the item has a gold price, else copper;
 	/// sell panels always show copper.
 	/// </summary>
-	private void DisplayEquipInfo(Equip e,PropsInfo infoType,bool isShowCash = false) {
+	private void DisplayEquipInfo(Equip e,PropsInfo info,bool isShowCash = false) {
 		StatEquip stat = e.eStat;
 		if(!isShowCash)
-			infoType.Refresh(stat);
+			info.Refresh(stat);
 		else {
-			if(infoType.infoType == PropsInfo.InfoType.buy) {
+			if(info.infoType == PropsInfo.InfoType.buy) {
 				if(stat.price_gold > 0) {
-					infoType.Refresh(stat,buyGoldPre);
+					info.Refresh(stat,buyGoldPre);
 				} else {
-					infoType.Refresh(stat,buyCopperPre);
+					info.Refresh(stat,buyCopperPre);
 				}
 			} else {
-				infoType.Refresh(stat,sellCopperPre);
+				info.Refresh(stat,sellCopperPre);
 			}
 		}
 		// Each stat is shown beside its difference from the gear worn in this type, e.g. ATK 12
@@ -280,7 +279,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.ATK - stat.ATK) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoATKPre, statStr);
+			info.AddStatToTable(infoATKPre, statStr);
 		}
 		
 		if(stat.DEF > 0 || equipStat.DEF > 0) {
@@ -292,7 +291,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.DEF - stat.DEF) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoDEFPre,statStr);
+			info.AddStatToTable(infoDEFPre,statStr);
 		}
 		
 		if(stat.HP > 0 || equipStat.HP > 0) {
@@ -304,7 +303,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.HP - stat.HP) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoHPPre,statStr);
+			info.AddStatToTable(infoHPPre,statStr);
 		}
 		
 		if(stat.MP > 0 || equipStat.MP > 0) {
@@ -316,7 +315,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.MP - stat.MP) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoMPPre,statStr);
+			info.AddStatToTable(infoMPPre,statStr);
 		}
 		
 		if(stat.moveSpeed > 0f || equipStat.moveSpeed > 0f) {
@@ -328,7 +327,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.moveSpeed - stat.moveSpeed) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoMoveSpeedPre,statStr);
+			info.AddStatToTable(infoMoveSpeedPre,statStr);
 		}
 		
 		if(stat.force > 0f || equipStat.force > 0f) {
@@ -340,7 +339,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.force - stat.force) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoForcePre,statStr);
+			info.AddStatToTable(infoForcePre,statStr);
 		}
 
 		if(stat.hitRecover > 0f || equipStat.hitRecover > 0f) {
@@ -352,7 +351,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.hitRecover - stat.hitRecover) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoHitRPre,statStr);
+			info.AddStatToTable(infoHitRPre,statStr);
 		}
 		
 		if(stat.MPRecover > 0f || equipStat.MPRecover > 0f) {
@@ -364,7 +363,7 @@ public class PropsCtrl : MonoBehaviour {
 					statStr += "[Df0029](-" + (equipStat.MPRecover - stat.MPRecover) + ")[-]";
 				}
 			}
-			infoType.AddStatToTable(infoMPRPre,statStr);
+			info.AddStatToTable(infoMPRPre,statStr);
 		}
 	}
 	

@@ -52,9 +52,9 @@ public class WallCtrl : MonoBehaviour {
 	}
 	void InitWall(){
 		if(isInit){
-			// currentInt records the type the current buttons were built for, so a language change
+			// currentWallType records the type the current buttons were built for, so a language change
 			// rebuilds them.
-			if(currentInt != (int)wallType){
+			if(currentWallType != (int)wallType){
 				RePlaceButtons();
 			}
 		}else{
@@ -126,17 +126,17 @@ public class WallCtrl : MonoBehaviour {
 		KMTools.AddGameObj(iapTable.gameObject,freeBtnPrefab,true);
 		iapTable.repositionNow = true;
 
-		GameObject wallBtn = KMTools.AddGameObj(btnWallInCommonParent,btnWallInCommonPrefab,true)as GameObject;
+		GameObject wallBtn = KMTools.AddGameObj(btnWallInCommonParent,btnWallInCommonPrefab,true);
 		if(!(btnWallInCommonPrefab.activeSelf)){
 			KMTools.SetActive(wallBtn,false);
 		}
-		wallBtn = KMTools.AddGameObj(btnWallInIAPParent,btnWallInIAPPrefab,true)as GameObject;
+		wallBtn = KMTools.AddGameObj(btnWallInIAPParent,btnWallInIAPPrefab,true);
 		if(!(btnWallInIAPParent.activeSelf)){
 			KMTools.SetActive(wallBtn,false);
 		}
 		
 		if(wallType == WallType.YouMi){
-			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true)as GameObject;
+			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true);
 		}else{
 			currentButtons = AddTapjoyButtons();
 		}
@@ -144,31 +144,31 @@ public class WallCtrl : MonoBehaviour {
 		if(!(buttonsParent.activeSelf)){
 			KMTools.SetActive(currentButtons,false);
 		}
-		currentInt = (int)wallType;
+		currentWallType = (int)wallType;
 	}
 	
 	void RePlaceButtons(){
 		// The old set is destroyed before the new one is added under the same parent.
 		Destroy(currentButtons);
 		if(wallType == WallType.YouMi){
-			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true)as GameObject;
+			currentButtons = KMTools.AddGameObj(buttonsParent,youmiButtonsPrefab,true);
 		}else{
 			currentButtons = AddTapjoyButtons();
 		}
 		if(!(buttonsParent.activeSelf)){
 			KMTools.SetActive(currentButtons,false);
 		}
-		currentInt = (int)wallType;
+		currentWallType = (int)wallType;
 	}
 	
 	GameObject AddTapjoyButtons(){
-		return KMTools.AddGameObj(buttonsParent,tapjoyButtonsPrefabAndroid,true)as GameObject;
+		return KMTools.AddGameObj(buttonsParent,tapjoyButtonsPrefabAndroid,true);
 	}
 	
 	/// <summary>
 	/// Static, so the recorded type outlives this object and carries across scenes.
 	/// </summary>
-	static int currentInt = 0;
+	static int currentWallType = 0;
 	
 	void BtnRedeemGold(){
 		if(redeemGoldCount > 0){
